@@ -16,8 +16,8 @@ namespace GeologyVisual3D
         {
             _param = new TGS3DBaseParam(project);
             _param.VisualCtrl = new VisualControl3D();
-            ((Control)_param.VisualCtrl).Dock = DockStyle.Fill;
-            panelControl1.Controls.Add((Control)_param.VisualCtrl);
+            ((System.Windows.Forms.Control)_param.VisualCtrl).Dock = DockStyle.Fill;
+            panelControl1.Controls.Add((System.Windows.Forms.Control)_param.VisualCtrl);
             WindowInfo = new WindowInfo();
             _formInfo = new FormInfo()
             {

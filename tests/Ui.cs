@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Repository;
+using TGS3DBaseModule;
+using TGSProjectManage;
+
+namespace GeologyVisual3D.Tests
+{
+    /// <summary>Finds what a user sees in a view and acts on it as a user would.</summary>
+    internal static class Ui
+    {
+        public static readonly string SamplePath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "../../../../example/sample"));
+
+        /// <summary>A fresh copy of the sample project, so a test may change it.</summary>
+        public static TGSProject NewProject()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "gv3d-" + Guid.NewGuid().ToString("N"));
+            foreach (string file in Directory.GetFiles(SamplePath, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(dir, file.Substring(SamplePath.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            Directory.CreateDirectory(dir);
+            return new TGSProject(dir);
+        }
+
+        public static IEnumerable<BarItem> Items(RibbonPage page)
+        {
+            foreach (BarItem item in page.Groups.SelectMany(g => g.ItemLinks))
+            {
+                yield return item;
+                if (item is BarSubItem sub)
+                {
+                    foreach (LinkPersistInfo link in sub.LinksPersistInfo)
+                    {
+                        yield return link.Item;
+                    }
+                }
+            }
+        }
+
+        public static T Item<T>(TGS3DViewForm form, string caption) where T : BarItem
+        {
+            return Items(form._ribbonForm.ribbonPage1).OfType<T>().First(i => i.Caption == caption);
+        }
+
+        /// <summary>The combo editor that offers the given entry.</summary>
+        public static BarEditItem Editor(TGS3DViewForm form, string entry)
+        {
+            return Items(form._ribbonForm.ribbonPage1).OfType<BarEditItem>().First(e => ((RepositoryItemComboBox)e.Edit).Items.Contains(entry));
+        }
+
+        public static IEnumerable<Control> All(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        /// <summary>Types text into the shown combo box of an editor and leaves it.</summary>
+        public static void Type(TGS3DViewForm form, BarEditItem editor, string text)
+        {
+            ComboBox combo = All(form).OfType<ComboBox>().First(c => c.Items.Contains(((RepositoryItemComboBox)editor.Edit).Items[0]));
+            combo.Text = text;
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+        }
+    }
+}
