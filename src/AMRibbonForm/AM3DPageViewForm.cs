@@ -17,7 +17,6 @@ using TGS.ModuleInterface.PropertyManager.Property;
 using TGS.ModuleInterface.PropertyManager.Property.Template;
 using TGS.ModuleInterface.PropertyManager;
 
-using GeologyVisual3D.AMElement.ElementParam;
 using GeologyVisual3D.AMElement.ElementAssist;
 using TGSRender.Data;
 using TGS3DBaseModule.FormInfoInterface;

@@ -24,7 +24,6 @@ using WellDataUsage.Property.InfoProperty;
 
 using GeologyVisual3D;
 using GeologyVisual3D.AMElement;
-using GeologyVisual3D.AMElement.ElementParam;
 using GeologyVisual3D.AMElement.ElementOper;
 
 using ModuleInteropData.EventInterop;

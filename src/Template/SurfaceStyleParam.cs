@@ -5,6 +5,7 @@ using TGS;
 using TGS.ModuleInterface.PropertyManager.Property;
 using TGS.ModuleInterface.PropertyManager;
 using TGS.Rendering;
+using TGS.DataInterface.DataModel;
 using TGS.Template;
 using TGS3DBaseModule.Proxy;
 using TGSControl3D;

@@ -4,7 +4,6 @@ using System.Linq;
 using TGS3DBaseElement = TGSControl3D;
 using DataModel = TGS.DataInterface.DataModel;
 using DataProvider = TGS.DataProvider;
-using TGSProjectManage = TGS.Project;
 using TGSUtility = TGS.Utility;
 using TGSDataInterface = TGS.DataInterface;
 using TGSImport = TGS.ModuleInterface;

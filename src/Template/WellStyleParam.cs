@@ -10,7 +10,6 @@ using DataProvider = TGS.DataProvider;
 using PropertyManager = TGS.ModuleInterface.PropertyManager;
 using Property = TGS.ModuleInterface.PropertyManager.Property;
 using TGSImport = TGS.ModuleInterface;
-using TGSProjectManage = TGS.Project;
 using TGSUtility = TGS.Utility;
 using Proxy = TGS3DBaseModule.Proxy;
 

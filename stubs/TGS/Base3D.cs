@@ -218,6 +218,16 @@ namespace TGS3DBaseModule
             base.Dispose(disposing);
         }
 
+        /// <summary>Restyles the objects that use the discrete colour template tmlName.</summary>
+        protected virtual void RefreshDisperseColorTag(string tmlName)
+        {
+            foreach (TGSControl3D.BaseObject3D obj in _param.VisualCtrl.Objects)
+            {
+                obj.RefreshData();
+            }
+            Refresh3DView(true);
+        }
+
         public PropertyInfo GetPropertyInfo()
         {
             return PropertyHelper.Instance.GetPropertyInfo(_project.getProjectPath());
@@ -439,7 +449,7 @@ namespace TGS3DBaseModule
                 };
                 Button ok = new Button { Text = "确定", DialogResult = DialogResult.OK, Bounds = new Rectangle(100, 70, 80, 28) };
                 Button cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(190, 70, 80, 28) };
-                dlg.Controls.AddRange(new Control[] { color, ok, cancel });
+                dlg.Controls.AddRange(new System.Windows.Forms.Control[] { color, ok, cancel });
                 dlg.AcceptButton = ok;
                 dlg.CancelButton = cancel;
                 if (dlg.ShowDialog(this) != DialogResult.OK)

@@ -161,3 +161,81 @@ namespace TGS3DBaseModule.Element.ElementOper
         }
     }
 }
+
+namespace TGS3DBaseModule.Element.ElementOper
+{
+    public class TGS3DWellCurveOper : TGS3DBaseElemOper
+    {
+        public TGS3DWellCurveOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override PropertyType GetPropertyType() { return PropertyType.PT_WellLog; }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.WellCurve; }
+    }
+
+    public class TGS3DGlobalCurveOper : TGS3DBaseElemOper
+    {
+        public TGS3DGlobalCurveOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override PropertyType GetPropertyType() { return PropertyType.PT_GlobalLog; }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.GlobalCurve; }
+    }
+
+    public class TGS3DWellHoleOper : TGS3DBaseElemOper
+    {
+        public TGS3DWellHoleOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override PropertyType GetPropertyType() { return PropertyType.WellHoleProterties; }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.WellHole; }
+    }
+
+    public class TGS3DMarkFolderOper : TGS3DBaseElemOper
+    {
+        public TGS3DMarkFolderOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override PropertyType GetPropertyType() { return PropertyType.Type_MarkFolder; }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.AMMarkFolder; }
+    }
+
+    public class TGS3DSeismLineOper : TGS3DBaseElemOper
+    {
+        public TGS3DSeismLineOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override PropertyType GetPropertyType() { return PropertyType.PT_Seism; }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.SeismLine; }
+    }
+
+    public class TGS3DSeismOper : TGS3DBaseElemOper
+    {
+        public TGS3DSeismOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override PropertyType GetPropertyType() { return PropertyType.PT_Seism; }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.Seism; }
+    }
+
+    public class TGS3DWellSliceOper : TGS3DBaseElemOper
+    {
+        public TGS3DWellSliceOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override PropertyType GetPropertyType() { return PropertyType.PT_TrackSection; }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.WellSlice; }
+    }
+
+    public class TGS3DGeologyModelOper : TGS3DBaseElemOper
+    {
+        public TGS3DGeologyModelOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.GeologyLayer; }
+    }
+
+    public class TGS3DPointCloudOper : TGS3DBaseElemOper
+    {
+        public TGS3DPointCloudOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override PropertyType GetPropertyType() { return PropertyType.PT_PointData; }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.PointCloud; }
+    }
+
+    public class TGS3DFaultSurfaceOper : TGS3DBaseElemOper
+    {
+        public TGS3DFaultSurfaceOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override PropertyType GetPropertyType() { return PropertyType.PT_Interpretation; }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.FaultSurface; }
+    }
+
+    public class TGS3DPolygonOper : TGS3DBaseElemOper
+    {
+        public TGS3DPolygonOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
+        public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.Polygon; }
+    }
+}

@@ -4,9 +4,17 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Drawing;
 using System.Linq;
 using TGS.BaseData;
+using TGS.DataInterface.DataModel;
 using TGS.DataInterface.DataModel.Entity;
+using TGS.ModuleInterface.PropertyManager;
+using TGS.ModuleInterface.PropertyManager.Property;
+using TGS.Rendering;
+using TGS.Template.ProperTemplate.GradienTemplate.GradienColorTemp;
+using ProperTemplate.ConfigurationUnitTemplate;
+using TGS3DBaseModule.Interface;
 using TGS.Utility.Path;
 using TGSProjectManage;
 
@@ -17,7 +25,7 @@ namespace TGS3DBaseModule.Proxy
         void SetAttachProject(TGSProject project);
     }
 
-    public class DataProxy3D : IDataProxy3D
+    public partial class DataProxy3D : IDataProxy3D
     {
         protected TGSProject m_project;
 
@@ -65,5 +73,189 @@ namespace TGS3DBaseModule.Proxy
             WellDataDeviation dev = new WellDataAssist.WellDataLoader(project).GetWellDeviationByMdRange(wellCode, double.MinValue, double.MaxValue, false);
             return dev.Datas[2].Values.Select((z, i) => new[] { dev.Xs[i], dev.Ys[i], (double)z }).ToList();
         }
+    }
+}
+
+namespace TGS3DBaseModule.Proxy
+{
+    /// <summary>Colour styles; names that mean one colour share its code.</summary>
+    public enum ColorStyle
+    {
+        ColorStyle_TrackData0 = 0,
+        CS_Before = 0,
+        FollowName = 0,
+        ColorStyle_Folder = 1,
+        ColorStyle_TrackData1 = 1,
+        CS_After = 1,
+        CS_ColorBar = 2,
+        ColorStyle_CP = 3,
+        CS_ForeColor = 3,
+        CS_White = 3,
+        ColorStyle_MyColor = 4,
+        CS_BackColor = 4,
+        CS_Black = 4,
+        ColorStyle_PropertySource = 5,
+        CS_UniformColor = 5,
+        CS_Color = 5,
+        ColorStyle_DisperseColor = 6,
+        ColorStyle_Template = 11,
+        FollowLegend = 12,
+        Blue = 13,
+        Purple = 14,
+        Red = 15,
+        Yellow = 16,
+    }
+
+    public interface IColorProxy3D
+    {
+        void SetAttachProject(TGSProject project);
+        Color GetColor(ColorStyle style, TGSCurveIndex index);
+    }
+
+    /// <summary>Colours of scene objects from the project's nodes and colour templates.</summary>
+    public partial class ColorProxy3D : IColorProxy3D
+    {
+        protected TGSProject m_project;
+
+        public void SetAttachProject(TGSProject project)
+        {
+            m_project = project;
+        }
+
+        /// <summary>The colour of the object the index names under a colour style; white when the style gives none.</summary>
+        public Color GetColor(ColorStyle style, TGSCurveIndex index)
+        {
+            switch (style)
+            {
+                case ColorStyle.ColorStyle_TrackData0:
+                case ColorStyle.ColorStyle_Folder:
+                case ColorStyle.ColorStyle_PropertySource:
+                    WellProperty well = m_project == null || index == null ? null : PublicInterface.GetPropertyInfo(m_project).GetWellPropertyByWellCode(index.WellName);
+                    return well != null && well.ColorArgb != 0 ? Color.FromArgb(well.ColorArgb) : Color.White;
+                case ColorStyle.CS_ColorBar:
+                    return Color.Blue;
+                case ColorStyle.CS_Black:
+                    return Color.Black;
+                case ColorStyle.Blue:
+                    return Color.Blue;
+                case ColorStyle.Purple:
+                    return Color.Purple;
+                case ColorStyle.Red:
+                    return Color.Red;
+                case ColorStyle.Yellow:
+                    return Color.Yellow;
+                default:
+                    return Color.White;
+            }
+        }
+
+        /// <summary>The fill colour of the entry in a config-unit colour template; white when missing.</summary>
+        public static Color GetCfgUnitColorByName(TGSProject project, string colorTagName, string fieldName)
+        {
+            ConfigurationUnitColorData tag = project.GetTemplateManager().GetCfgUnitTemplateManager().GetCfgUnitColorTagData(colorTagName);
+            return tag == null ? Color.White : tag.MatchColors(fieldName).fillColor;
+        }
+
+        /// <summary>Fills a colour bar from a gradient colour template over a value range.</summary>
+        public static void FillTagDataColorBarData(ref ColorBarData colorBarData, ref ColorTagData tagData, float fMin, float fMax)
+        {
+            colorBarData.MinValue = fMin;
+            colorBarData.MaxValue = fMax;
+            colorBarData.Colors.Clear();
+            colorBarData.Colors.AddRange(tagData.Colors.Select(c => c.ToArgb()));
+        }
+
+        /// <summary>A colour bar over the range running from the node's colour (or blue) to red.</summary>
+        private static ColorBarData RangeBar(int argb, float fMin, float fMax)
+        {
+            ColorBarData bar = new ColorBarData { MinValue = fMin, MaxValue = fMax };
+            bar.Colors.Add(argb != 0 ? argb : Color.Blue.ToArgb());
+            bar.Colors.Add(Color.Red.ToArgb());
+            return bar;
+        }
+
+        public static ColorBarData GetColorBarDataByInterpretationProperty(ref float fOpacity, ref string colorTag, TGSProject project, InterpretationProperty property, float fMin, float fMax)
+        {
+            fOpacity = 1;
+            colorTag = property.ShowName;
+            return RangeBar(property.ColorArgb, fMin, fMax);
+        }
+
+        public static ColorBarData GetColorBarDataByPointDataProperty(ref float fOpacity, ref string colorTag, PointDataProperty property, TGSProject project, float fMin, float fMax)
+        {
+            fOpacity = 1;
+            colorTag = property.ShowName;
+            return RangeBar(property.ColorArgb, fMin, fMax);
+        }
+
+        public static ColorBarData GetColorBarDataBySesmicProperty(ref float fProportion, ref string colorFileName, TGSProject project, SesmicProperty property)
+        {
+            fProportion = 1;
+            colorFileName = property.ShowName;
+            return RangeBar(0, -1, 1);
+        }
+
+        public static ColorBarData GetColorBarDataBySurfaceProperty(ref float fProportion, ref string colorFileName, TGSProject project, SurfaceProperty property)
+        {
+            fProportion = 1;
+            colorFileName = property.ShowName;
+            return RangeBar(property.ColorArgb, (float)property.MinValue, (float)property.MaxValue);
+        }
+    }
+}
+
+namespace TGS3DBaseModule.Interface
+{
+    public static class PublicInterface
+    {
+        public static PropertyInfo GetPropertyInfo(TGSProject project)
+        {
+            return PropertyHelper.Instance.GetPropertyInfo(project.getProjectPath());
+        }
+
+        public static DataProperty GetPropertyByTypeGuid(TGSProject project, PropertyType type, string guid)
+        {
+            return GetPropertyInfo(project).GetProperty(type, guid);
+        }
+    }
+
+    /// <summary>The property and surface look-ups of a project.</summary>
+    public interface VisualProjectInterface
+    {
+        PropertyInfo GetPropertyInfo();
+        DataProperty GetProperty(PropertyType type, string strGuid);
+        SurfaceEntity GetSurfaceData(string guid);
+    }
+}
+
+namespace TGS3DBaseModule.Control
+{
+    /// <summary>The choices the base setting panels offer.</summary>
+    public class TGS3DControlParam
+    {
+        public static List<int> s_sliceColorStyle = new List<int> { 3, 4, 5 };
+        public static Dictionary<int, string> s_mapColorStyleToName = new Dictionary<int, string>
+        {
+            { 0, "与井颜色一致" }, { 1, "与文件夹颜色一致" }, { 2, "Z值" }, { 3, "白色" }, { 4, "黑色" }, { 5, "与节点颜色一致" }, { 11, "与颜色模板一致" },
+        };
+        public static object[] s_listTransparence = { "不透明", "10%", "20%", "30%", "40%", "50%", "60%", "70%", "80%", "90%" };
+        public static object[] s_listLineWidth = { "1", "2", "3", "4", "5" };
+    }
+}
+
+namespace TGSControl3D.Template
+{
+    /// <summary>Which attachment of a well a position applies to.</summary>
+    public enum StyleElemType
+    {
+        SET_Name,
+        SET_Symbol,
+    }
+
+    public enum ElemPosType
+    {
+        EPT_Top,
+        EPT_Bottom,
+        EPT_Surface,
     }
 }

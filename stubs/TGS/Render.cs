@@ -12,7 +12,7 @@ using TGSControl3D;
 namespace BELNEZAControl3D
 {
     /// <summary>The camera and the scene-wide settings of one view.</summary>
-    public class BELNEZAView3D
+    public partial class BELNEZAView3D
     {
         public int ViewDirect;
         public bool ParallelProjection;
@@ -299,7 +299,7 @@ namespace TGSControl3D
     }
 
     /// <summary>A scene object: polylines and points in scene coordinates, with its display state.</summary>
-    public class BaseObject3D
+    public partial class BaseObject3D
     {
         public string uid, propertyId, name;
         public int type;

@@ -7,27 +7,27 @@ using TGS3DBaseModule.Element.ElementAssist;
 
 namespace TGSControl3D
 {
-    public class Well3D : BaseObject3D
+    public partial class Well3D : BaseObject3D
     {
     }
 
-    public class Track3D : BaseObject3D
+    public partial class Track3D : BaseObject3D
     {
     }
 
-    public class Curve3D : BaseObject3D
+    public partial class Curve3D : BaseObject3D
     {
     }
 
-    public class Surface3D : BaseObject3D
+    public partial class Surface3D : BaseObject3D
     {
     }
 
-    public class DepthPoint3D : BaseObject3D
+    public partial class DepthPoint3D : BaseObject3D
     {
     }
 
-    public class WellSlice3D : BaseObject3D
+    public partial class WellSlice3D : BaseObject3D
     {
         protected internal override bool IsSlice
         {
@@ -35,23 +35,23 @@ namespace TGSControl3D
         }
     }
 
-    public class PolygonSlice3D : WellSlice3D
+    public partial class PolygonSlice3D : WellSlice3D
     {
     }
 
-    public class PointCloud3D : BaseObject3D
+    public partial class PointCloud3D : BaseObject3D
     {
     }
 
-    public class Fault3D : BaseObject3D
+    public partial class Fault3D : BaseObject3D
     {
     }
 
-    public class ConfigUnitObject3D : BaseObject3D
+    public partial class ConfigUnitObject3D : BaseObject3D
     {
     }
 
-    public class FaciesObject3D : BaseObject3D
+    public partial class FaciesObject3D : BaseObject3D
     {
     }
 

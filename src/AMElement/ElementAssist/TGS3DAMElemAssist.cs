@@ -1,5 +1,4 @@
 using GeologyVisual3D.AMElement.ElemProperty;
-using GeologyVisual3D.AMElement.ElemSettingControl;
 using System.Collections.Generic;
 using TGS.ModuleInterface.Window;
 using TGS3DBaseModule.Element;

@@ -4,10 +4,10 @@ using System.Linq;
 
 using TGS.ModuleInterface.PropertyManager;
 using TGS3DBaseModule.Element;
+using GeologyVisual3D.AMProxy;
 using TGSProjectManage;
 using GeologyVisual3D.Control;
 using TGSControl3D;
-using GeologyVisual3D.DataAssist;
 using TGS.ModuleInterface.Window;
 using TGSRendering.Attribute3D;
 using TGS.ModuleInterface.PropertyManager.Property;

@@ -3,7 +3,6 @@ using TGS3DBaseModule.Element;
 using TGSProjectManage;
 using GeologyVisual3D.Control;
 using TGSControl3D;
-using GeologyVisual3D.DataAssist;
 using TGS.ModuleInterface.Window;
 using TGSRendering.Attribute3D;
 using TGS.ModuleInterface.PropertyManager.Property;

@@ -6,7 +6,6 @@ using TGS3DBaseModule.Element;
 using TGSProjectManage;
 using GeologyVisual3D.Control;
 using TGSControl3D;
-using GeologyVisual3D.DataAssist;
 using TGS.ModuleInterface.Window;
 using GeologyVisual3D.AMElement.ElementAssist;
 using DevExpress.XtraEditors;

@@ -7,9 +7,7 @@ using DevExpress.XtraEditors;
 using TGS.ModuleInterface.UI.FrameEnvironment;
 using TGSProjectManage.Data;
 using GeologyVisual3D.AMElement.ElementAssist;
-using GeologyVisual3D.Property3D;
 using GeologyVisual3D.AMElement.ElemProperty;
-using GeologyVisual3D.AMElement.ElemSettingControl;
 using GeologyVisual3D.AMProxy;
 
 namespace GeologyVisual3D.AMElement.ElementOper

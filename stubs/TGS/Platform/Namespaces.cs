@@ -112,13 +112,6 @@ namespace TGS.DataProvider
     }
 }
 
-namespace TGS.Project
-{
-    internal static class NamespaceAnchor
-    {
-    }
-}
-
 namespace TGS.Control3D
 {
     internal static class NamespaceAnchor
