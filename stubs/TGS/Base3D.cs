@@ -601,10 +601,7 @@ namespace TGS3DBaseModule
 
         public void SaveImageToClipboard(string strFormat)
         {
-            using (Bitmap bmp = _param.VisualCtrl.GetImage())
-            {
-                Clipboard.SetImage(bmp);
-            }
+            Clipboard.SetImage(_param.VisualCtrl.GetImage());
         }
 
         public void SaveImage(string strPath)

@@ -79,6 +79,7 @@ namespace BELNEZAControl3D
         /// <summary>Fits the camera to the given objects in a client area of the given size.</summary>
         public void FitAll(IEnumerable<BaseObject3D> objects, Size size)
         {
+            SetDepthRange(objects);
             double minU = double.MaxValue, maxU = double.MinValue, minV = double.MaxValue, maxV = double.MinValue;
             foreach (double[] p in objects.SelectMany(o => o.AllPoints()))
             {
@@ -94,7 +95,7 @@ namespace BELNEZAControl3D
             CenterU = (minU + maxU) / 2;
             CenterV = (minV + maxV) / 2;
             double w = Math.Max(maxU - minU, 1e-6), h = Math.Max(maxV - minV, 1e-6);
-            Scale = Math.Min(size.Width * 0.8 / w, size.Height * 0.8 / h);
+            Scale = Math.Min(size.Width * 0.75 / w, size.Height * 0.75 / h);
         }
 
         public void AutoSetAxisRange(IEnumerable<BaseObject3D> objects)
@@ -113,22 +114,28 @@ namespace BELNEZAControl3D
             double f = 1;
             if (!ParallelProjection)
             {
-                // A plain perspective: what lies nearer the eye is drawn a little larger.
-                f = 1 / Math.Max(0.2, 1 + (depth - CenterDepth) * Scale / (4.0 * Math.Max(size.Width, 1)));
+                // A plain perspective: what lies nearer the eye is drawn up to a quarter larger.
+                f = 1 / (1 + 0.2 * (depth - m_centerDepth) / m_depthRange);
             }
             return new PointF((float)(size.Width / 2 + (u - CenterU) * Scale * f),
                               (float)(size.Height / 2 - (v - CenterV) * Scale * f));
         }
 
-        internal double CenterDepth;
+        private double m_centerDepth, m_depthRange = 1;
+
+        private void SetDepthRange(IEnumerable<BaseObject3D> objects)
+        {
+            List<double> depths = objects.SelectMany(o => o.AllPoints()).Select(p => { Project(p[0], p[1], p[2], out double u, out double v, out double d); return d; }).ToList();
+            m_centerDepth = depths.Count > 0 ? (depths.Min() + depths.Max()) / 2 : 0;
+            m_depthRange = depths.Count > 0 ? Math.Max(depths.Max() - m_centerDepth, 1e-6) : 1;
+        }
 
         public void Draw(Graphics g, Size size, IEnumerable<BaseObject3D> objects)
         {
             g.Clear(BackColor);
             g.SmoothingMode = SmoothingMode.AntiAlias;
             List<BaseObject3D> shown = objects.Where(o => o.IsShown(this)).ToList();
-            List<double> depths = shown.SelectMany(o => o.AllPoints()).Select(p => { Project(p[0], p[1], p[2], out double u, out double v, out double d); return d; }).ToList();
-            CenterDepth = depths.Count > 0 ? depths.Average() : 0;
+            SetDepthRange(shown);
             foreach (BaseObject3D obj in shown)
             {
                 obj.Draw(g, this, size);
