@@ -166,7 +166,7 @@ namespace GeologyVisual3D
             {
                 e.CellText = "轨迹";
             }
-            else if (e.CellText == "Sesimc")
+            else if (e.CellText == "Seism")
             {
                 e.CellText = "地震";
             }

@@ -34,12 +34,12 @@ namespace GeologyVisual3D.Tests
         }
 
         /// <summary>Runs the action on the next modal form that opens, once it shows.</summary>
-        private static void OnNextDialog(Action<Form> action)
+        private static void OnNextDialog(Action<System.Windows.Forms.Form> action)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                System.Windows.Forms.Form dialog = Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal);
                 if (dialog != null)
                 {
                     timer.Dispose();

@@ -57,9 +57,9 @@ namespace GeologyVisual3D.Tests
             return Items(form._ribbonForm.ribbonPage1).OfType<BarEditItem>().First(e => ((RepositoryItemComboBox)e.Edit).Items.Contains(entry));
         }
 
-        public static IEnumerable<Control> All(Control root)
+        public static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control root)
         {
-            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+            return root.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         /// <summary>Types text into the shown combo box of an editor and leaves it.</summary>
@@ -67,7 +67,7 @@ namespace GeologyVisual3D.Tests
         {
             ComboBox combo = All(form).OfType<ComboBox>().First(c => c.Items.Contains(((RepositoryItemComboBox)editor.Edit).Items[0]));
             combo.Text = text;
-            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+            typeof(System.Windows.Forms.Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
         }
     }
 }

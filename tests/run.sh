@@ -2,7 +2,7 @@
 # Builds the module and its tests, runs the tests under Mono and Xvfb, and ends with "N passed, N failed".
 set -uo pipefail
 cd "$(dirname "$0")/.."
-dotnet build tests/GeologyVisual3D.Tests.csproj -nologo -v q ${ALLFILES:+-p:AllFiles=true} || exit 1
+dotnet build tests/GeologyVisual3D.Tests.csproj -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 export MONO_IOMAP=all
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/GeologyVisual3D.Tests.dll -noappdomain -parallel none -xml tests/bin/results.xml "$@"

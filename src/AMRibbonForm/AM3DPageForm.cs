@@ -588,16 +588,18 @@ namespace GeologyVisual3D.AMRibbonForm
 
             AMFormInfo AmFormInfo = m_geoVisual3DForm._formInfo as AMFormInfo;
             var param = AmFormInfo.flattenParam;
-            // Flattening is reset only when the deleted surface is the benchmark surface or the
-            // bottom surface. Deleting any other surface leaves the settings untouched.
+            // Flattening is reset only when the deleted surface is the benchmark, top or bottom
+            // surface. Deleting any other surface leaves the settings untouched.
             if (param.strBenchmarkSurfacePropertyGuid != strSurfacePropGuid
+                && param.strTopSurfacePropertyGuid != strSurfacePropGuid
                 && param.strBottomSurfacePropertyGuid != strSurfacePropGuid)
             {
                 return;
             }
 
-            // Both references are cleared together, even if only one of them matched.
+            // All references are cleared together, even if only one of them matched.
             param.strBenchmarkSurfacePropertyGuid = "";
+            param.strTopSurfacePropertyGuid = "";
             param.strBottomSurfacePropertyGuid = "";
             // The view's flatten parameters are updated before the ribbon state is re-evaluated
             // from the same param object.

@@ -116,7 +116,7 @@ namespace GeologyVisual3D.AMRibbonForm
 			    }
             }
 
-            checkGuidList = checkGuidList.Distinct().ToList();
+            _formInfo.BindTagList.CheckTagDataGuidList = checkGuidList.Distinct().ToList();
 
             // This is raised last, after the saved check lists have been edited.
             EventHelper.Instance.Invoke( (int)ModuleInteropData.EventType.INTEROP_REMOVE3DELEMENTFROMCONTROLTREE );
@@ -160,7 +160,15 @@ namespace GeologyVisual3D.AMRibbonForm
                     case(int)ModuleInteropData.ElementTypeID.LITHCOLORCFG_CONFIG_UNIT:
                     case(int)ModuleInteropData.ElementTypeID.LITHCOLORCFG_UNCONFORMITY_UNIT:
                     case (int)ModuleInteropData.ElementTypeID.LITHCOLORCFG_UPSCALING_UNIT:
+                    case (int)TGS3DBaseElem.TGSElement.Surface:
                         elemOper = _param.ElemTypeOper( elemType );
+                        break;
+                    default:
+                        // Facies bodies are flattened when checked, so they follow the switch too.
+                        if ( TGS3DAMElemAssist.IsCfgElemType( elemType ) )
+                        {
+                            elemOper = _param.ElemTypeOper( elemType );
+                        }
                         break;
                 }
 
@@ -244,9 +252,9 @@ namespace GeologyVisual3D.AMRibbonForm
         }
 
         /// <summary>
-        /// Returns false when no benchmark surface guid is set. The flag is stored on both the
-        /// ribbon param and flattenParam before that check, so the requested state is kept even
-        /// when nothing is redrawn.
+        /// Returns false when flattening is turned on with no benchmark surface guid set; turning it
+        /// off always reverts. The flag is stored on both the ribbon param and flattenParam before
+        /// that check, so the requested state is kept even when nothing is redrawn.
         /// </summary>
         public bool OnCheckFlattenSurface( bool bFlag )
         {
@@ -254,7 +262,7 @@ namespace GeologyVisual3D.AMRibbonForm
             //将新拉平状态传入布局控件
             var flattenParam = ( (AMFormInfo)_formInfo ).flattenParam;
             flattenParam.bFlatten = bFlag;
-            if ( string.IsNullOrEmpty( flattenParam.strBenchmarkSurfacePropertyGuid ) )
+            if ( bFlag && string.IsNullOrEmpty( flattenParam.strBenchmarkSurfacePropertyGuid ) )
             {
                 return false;
             }
@@ -325,7 +333,15 @@ namespace GeologyVisual3D.AMRibbonForm
                     case(int)ModuleInteropData.ElementTypeID.LITHCOLORCFG_CONFIG_UNIT:
                     case(int)ModuleInteropData.ElementTypeID.LITHCOLORCFG_UNCONFORMITY_UNIT:
                     case (int)ModuleInteropData.ElementTypeID.LITHCOLORCFG_UPSCALING_UNIT:
+                    case (int)TGS3DBaseElem.TGSElement.Surface:
                         elemOper = _param.ElemTypeOper( elemType );
+                        break;
+                    default:
+                        // Facies bodies are flattened when checked, so they follow the switch too.
+                        if ( TGS3DAMElemAssist.IsCfgElemType( elemType ) )
+                        {
+                            elemOper = _param.ElemTypeOper( elemType );
+                        }
                         break;
                 }
 

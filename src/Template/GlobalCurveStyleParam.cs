@@ -121,6 +121,8 @@ namespace GeologyVisual3D.Template
                 {
                     continue;
                 }
+                // A curve without a style of its own gets a default without a guid.
+                curveStyleParam.m_strGuid = curItem.PropertyGuid;
 
                 // 采用自身参数配比的曲线不受全局风格影响
                 if (curveStyleParam.bUseCustomSetting)

@@ -110,8 +110,8 @@ namespace GeologyVisual3D.Template
         }
         /// <summary>
         /// Fills colorList with one colour for each matching marker, in the same order as
-        /// FillColorList so the entries line up with the rendered points. Styles that are not
-        /// handled leave the list empty.
+        /// FillColorList so the entries line up with the rendered points. Other styles (the fixed
+        /// colours the well-top style offers) take their colour from the colour proxy.
         /// </summary>
         public bool GetColorList(DS3DTreeItem item, TGSProject project, ColorStyle colorStyle, ref List<int> colorList, List<string> listWellCode)
         {
@@ -186,6 +186,9 @@ namespace GeologyVisual3D.Template
                         FillColorList(item, project, Color.Black.ToArgb(), ref colorList, listWellCode);
                         break;
                     }
+                default:
+                    FillColorList(item, project, new ColorProxy3D().GetColor(colorStyle, null).ToArgb(), ref colorList, listWellCode);
+                    break;
             }
             return true;
         }

@@ -158,7 +158,8 @@ namespace GeologyVisual3D.Template
             }
             //------------------↓3D对象外观样式↓-----------------
             Color trackColor = Color.Empty;
-            // Colour styles not listed here leave the colour as Color.Empty.
+            // Colour styles not listed here (the fixed colours the wells style offers) come from the
+            // colour proxy.
             switch (wellsStyleParam.iTrackColorStyle)
             {
                 case ColorStyle.ColorStyle_TrackData0:
@@ -172,6 +173,9 @@ namespace GeologyVisual3D.Template
                     break;
                 case ColorStyle.ColorStyle_MyColor:
                     trackColor = Color.Black;
+                    break;
+                default:
+                    trackColor = colorProxy3D.GetColor(wellsStyleParam.iTrackColorStyle, index);
                     break;
             }
             int dispMode = wellsStyleParam.iTrackLineStyle;

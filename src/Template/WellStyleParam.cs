@@ -113,8 +113,8 @@ namespace GeologyVisual3D.Template
         {
             if (well3D == null || project == null || wellsStyleParam == null || colorProxy3D == null)
                 return false;
-            // Stays Color.Empty when the colour style matches none of the four cases, and that
-            // empty colour is still passed to SetColor.
+            // Styles other than the four cases (the fixed colours the wells style offers) come
+            // from the colour proxy.
             Color nameColor = Color.Empty;
 
             switch (wellsStyleParam.iWellNameColorStyle)
@@ -130,6 +130,9 @@ namespace GeologyVisual3D.Template
                     break;
                 case Proxy.ColorStyle.CS_BackColor:
                     nameColor = Color.Black;
+                    break;
+                default:
+                    nameColor = colorProxy3D.GetColor(wellsStyleParam.iWellNameColorStyle, index);
                     break;
             }
             // Visibility is set before colour, position and font size, and the same order is then

@@ -468,9 +468,10 @@ namespace GeologyVisual3D.Template
                 List<DS3DTreeItem> listCurve = DS3DTreeItem.FindListByType(dataSource, NodeType.Curve);
                 if (listCurve != null)
                 {
-                    CurveStyleParam curveStyleParam = new CurveStyleParam();
                     foreach (DS3DTreeItem item in listCurve)
                     {
+                        // Each curve's own stored style, so curves with custom settings keep them.
+                        CurveStyleParam curveStyleParam = visualTemplate.GetStyleParam(item.PropertyGuid, StyleType.ST_Curve) as CurveStyleParam;
                         curveStyleParam.m_strGuid = item.PropertyGuid;
                         Curve3D curve = visualCtrl.get_Elements(item.EID) as Curve3D;
                         if (curve != null)

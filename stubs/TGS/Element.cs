@@ -89,9 +89,31 @@ namespace TGS3DBaseModule.Element
         }
     }
 
-    /// <summary>The display style of an element.</summary>
+    /// <summary>The display style of an element: its colour (0 = its node's) and transparency in percent.</summary>
     public class TGS3DElemProperty : ModuleBase.BaseObjectSerialize
     {
+        public int ColorArgb;
+        public int Transparence;
+
+        [NonSerialized]
+        private SerializeHelper m_serializeHelper = new SerializeHelper();
+
+        public override SerializeHelper GetSerializeHelper()
+        {
+            return m_serializeHelper;
+        }
+
+        protected override void AddItem()
+        {
+            m_serializeHelper.AddItem(ColorArgb);
+            m_serializeHelper.AddItem(Transparence);
+        }
+
+        protected override void SetItem(List<SerializeItem> items)
+        {
+            ColorArgb = items[0].ToInt32();
+            Transparence = items[1].ToInt32();
+        }
     }
 
     /// <summary>The renderer, the form info and the element operators of one view.</summary>
@@ -107,6 +129,18 @@ namespace TGS3DBaseModule.Element
             _project = project;
             VisualCtrl = new VisualControl3D();
             ElemOpers = new Dictionary<int, TGS3DBaseElemOper>();
+            foreach (TGS3DBaseElemOper oper in new TGS3DBaseElemOper[]
+            {
+                new TGS3DWellOper(project, this), new TGS3DWellTrackOper(project, this), new TGS3DWellCurveOper(project, this),
+                new TGS3DGlobalCurveOper(project, this), new TGS3DWellHoleOper(project, this), new TGS3DWellTopOper(project, this),
+                new TGS3DSurfaceOper(project, this), new TGS3DSeismLineOper(project, this), new TGS3DSeismOper(project, this),
+                new TGS3DWellSliceOper(project, this), new TGS3DPolyLineSliceOper(project, this), new TGS3DGeologyModelOper(project, this),
+                new TGS3DPointCloudOper(project, this), new TGS3DFaultSurfaceOper(project, this), new TGS3DPolygonOper(project, this),
+                new TGS3DMarkFolderOper(project, this),
+            })
+            {
+                ElemOpers[oper.GetTypeId()] = oper;
+            }
         }
 
         /// <summary>The operator for a type id, or null when none is registered.</summary>
@@ -261,6 +295,7 @@ namespace TGS3DBaseModule.Element.ElementOper
             elem.hasBaseObject3D = obj != null;
             if (obj != null)
             {
+                obj.Reload = () => SetElemData(elem);
                 SetElemData(elem);
             }
             return obj;
@@ -277,7 +312,7 @@ namespace TGS3DBaseModule.Element.ElementOper
             return _param.VisualCtrl.RemoveObject(elem.uid.ToString());
         }
 
-        /// <summary>Applies the node's name and colour to the scene object.</summary>
+        /// <summary>Applies the node's name and the element's style (a chosen colour, the transparency) to the scene object.</summary>
         public virtual bool SetMiddleWareElemProp(TGS3DBaseElem elem, BaseObject3D obj)
         {
             if (elem == null || obj == null)
@@ -288,6 +323,14 @@ namespace TGS3DBaseModule.Element.ElementOper
             if (prop != null)
             {
                 obj.name = prop.ShowName;
+            }
+            if (elem.Property != null)
+            {
+                if (elem.Property.ColorArgb != 0)
+                {
+                    obj.SetColor(System.Drawing.Color.FromArgb(elem.Property.ColorArgb));
+                }
+                obj.Opacity = 1 - elem.Property.Transparence / 100f;
             }
             return true;
         }
@@ -432,9 +475,18 @@ namespace TGS3DBaseModule.Element.ElementOper
             _param.VisualCtrl.Refresh();
         }
 
+        /// <summary>The base style panel for the element; an unchecked node gets its element registered, so its style is kept.</summary>
         public virtual ISettingControl[] GetSettingControls(string propGuid)
         {
-            return null;
+            TGS3DBaseElem elem = GetModuleElem(propGuid);
+            if (elem == null)
+            {
+                elem = CreateModuleElem(propGuid);
+                AddModuleElem(elem);
+            }
+            TGS3DStyleSettingControl control = new TGS3DStyleSettingControl(elem.Property, propGuid);
+            control.UpdatePropEvent += UpdateElemSetting;
+            return new ISettingControl[] { control };
         }
 
         #endregion

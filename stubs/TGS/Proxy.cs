@@ -15,6 +15,7 @@ using TGS.Rendering;
 using TGS.Template.ProperTemplate.GradienTemplate.GradienColorTemp;
 using ProperTemplate.ConfigurationUnitTemplate;
 using TGS3DBaseModule.Interface;
+using TGS3DBaseModule.Proxy;
 using TGS.Utility.Path;
 using TGSProjectManage;
 
@@ -65,6 +66,70 @@ namespace TGS3DBaseModule.Proxy
                 }
             }
             return points;
+        }
+
+        /// <summary>Marks a sample without a value.</summary>
+        public const double INVALID_VALUE = -9999.0;
+
+        /// <summary>
+        /// The samples of a curve (column logName of the well's rows in the table), missing ones as INVALID_VALUE,
+        /// and the well head's x and y; null samples when the well has no rows. The radius is left as it is.
+        /// </summary>
+        public static void GetCurveData(TGSProject project, string wellCode, string tableName, string logName, ref double[] dataPoints, ref double inWorldX, ref double inWorldY, ref double radius)
+        {
+            IPointList list = project.getWellDataPoint(wellCode, tableName);
+            if (list == null)
+            {
+                return;
+            }
+            dataPoints = list.getAllPoint().Select(p => double.TryParse(p.getValue(logName) as string, NumberStyles.Float, CultureInfo.InvariantCulture, out double v) ? v : INVALID_VALUE).ToArray();
+            List<double[]> path = GetWellPath(project, wellCode);
+            if (path.Count > 0)
+            {
+                inWorldX = path[0][0];
+                inWorldY = path[0][1];
+            }
+        }
+
+        /// <summary>The range of the values that are not the invalid marker; unchanged when there are none.</summary>
+        public static void GetDataRange(ref double dMin, ref double dMax, double[] data, double invalid)
+        {
+            double[] valid = data.Where(v => v != invalid).ToArray();
+            if (valid.Length == 0)
+            {
+                return;
+            }
+            dMin = valid.Min();
+            dMax = valid.Max();
+        }
+
+        /// <summary>The points of a point data node (rows of table PointDataEntity with its guid): x, y, z and value.</summary>
+        public static void GetPointData(ref List<double> xs, ref List<double> ys, ref List<double> zs, ref List<double> values, TGSProject project, string guid)
+        {
+            List<PointDataEntity> list;
+            project.getEntityList(FileEntity.AskByGuid(guid), out list);
+            list = list ?? new List<PointDataEntity>();
+            xs = list.Select(p => p.X).ToList();
+            ys = list.Select(p => p.Y).ToList();
+            zs = list.Select(p => p.Z).ToList();
+            values = list.Select(p => p.Value).ToList();
+        }
+
+        internal class PointDataEntity
+        {
+            public string Guid { get; set; }
+            public double X { get; set; }
+            public double Y { get; set; }
+            public double Z { get; set; }
+            public double Value { get; set; }
+        }
+
+        /// <summary>The points of a fault interpretation; empty when it has none, null when the query fails.</summary>
+        public static List<FaultEntity> GetFualtEntityData(TGSProject project, string guid)
+        {
+            List<FaultEntity> list;
+            project.getEntityList(FileEntity.AskByGuid(guid), out list);
+            return list;
         }
 
         /// <summary>The whole deviation path of a well as x, y, z points.</summary>
@@ -200,6 +265,22 @@ namespace TGS3DBaseModule.Proxy
             fProportion = 1;
             colorFileName = property.ShowName;
             return RangeBar(property.ColorArgb, (float)property.MinValue, (float)property.MaxValue);
+        }
+    }
+}
+
+namespace TGS3DBaseModule.Element.ElementAssist
+{
+    public static partial class TGS3DDataAssistor
+    {
+        /// <summary>
+        /// The absolute path of a surface's data file; false when the surface has none. The project keeps no
+        /// depth type for surfaces, so the caller's value stays.
+        /// </summary>
+        public static bool GetSurfaceBaseInfo(TGSProject project, string guid, ref string filePath, ref int depthType)
+        {
+            filePath = DataProxy3D.GetFileEntityPath<SurfaceEntity>(project, guid);
+            return filePath != "";
         }
     }
 }

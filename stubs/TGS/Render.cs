@@ -81,7 +81,7 @@ namespace BELNEZAControl3D
         {
             SetDepthRange(objects);
             double minU = double.MaxValue, maxU = double.MinValue, minV = double.MaxValue, maxV = double.MinValue;
-            foreach (double[] p in objects.SelectMany(o => o.AllPoints()))
+            foreach (double[] p in objects.SelectMany(o => o.AllPoints()).Where(p => !IsClipped(p[2])))
             {
                 Project(p[0], p[1], p[2], out double u, out double v, out double d);
                 minU = Math.Min(minU, u); maxU = Math.Max(maxU, u);
@@ -155,14 +155,7 @@ namespace BELNEZAControl3D
                 }
                 if (ColorBarVisible)
                 {
-                    Rectangle bar = new Rectangle(size.Width - 40, size.Height / 4, 16, size.Height / 2);
-                    using (LinearGradientBrush gradient = new LinearGradientBrush(bar, Color.Red, Color.Blue, 90f))
-                    {
-                        ColorBlend blend = new ColorBlend { Colors = new[] { Color.Red, Color.Yellow, Color.Lime, Color.Cyan, Color.Blue }, Positions = new[] { 0f, 0.25f, 0.5f, 0.75f, 1f } };
-                        gradient.InterpolationColors = blend;
-                        g.FillRectangle(gradient, bar);
-                    }
-                    g.DrawRectangle(pen, bar);
+                    DrawColorBar(g, size, shown, pen, brush);
                 }
             }
         }
@@ -190,6 +183,7 @@ namespace BELNEZAControl3D
                 }
             }
             g.DrawString(string.Format("X {0:0}-{1:0}  Y {2:0}-{3:0}  Z {4:0}-{5:0}", r[0], r[1], r[2], r[3], r[4], r[5]), font, brush, 4, size.Height - 16);
+            DrawAxisMarks(g, size, r, pen, brush);
         }
 
         private void DrawCompass(Graphics g, Size size, Pen pen, Brush brush, Font font)
@@ -361,10 +355,12 @@ namespace TGSControl3D
             {
                 foreach (List<double[]> line in Lines)
                 {
-                    PointF[] pts = line.Where(p => !view.IsClipped(p[2])).Select(p => view.ToScreen(p[0], p[1], p[2], size)).ToArray();
-                    if (pts.Length > 1)
+                    for (int i = 1; i < line.Count; i++)
                     {
-                        g.DrawLines(pen, pts);
+                        if (view.ClipSegment(line[i - 1], line[i], out double[] a, out double[] b))
+                        {
+                            g.DrawLine(pen, view.ToScreen(a[0], a[1], a[2], size), view.ToScreen(b[0], b[1], b[2], size));
+                        }
                     }
                 }
                 foreach (double[] p in Points.Where(p => !view.IsClipped(p[2])))

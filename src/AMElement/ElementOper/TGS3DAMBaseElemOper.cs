@@ -115,8 +115,8 @@ namespace GeologyVisual3D.AMElement.ElementOper
             TGS3DBaseElem modElem = GetModuleElem(propGuid);
             if (bCheck) //勾选
             {
-                // A new element is created even when one exists. If it already has a 3D object, it
-                // is returned without being added again.
+                // CreateModuleElem returns the registered element when one exists. If it already has
+                // a 3D object, it is returned without being added again.
                 modElem = CreateModuleElem(propGuid);
 
                 if (modElem.hasBaseObject3D)
@@ -435,13 +435,18 @@ namespace GeologyVisual3D.AMElement.ElementOper
         public override void UpdateElemSetting(string propGuid, TGS3DElemProperty property)
         {
             TGS3DBaseElem modElem = GetModuleElem(propGuid);
-            if (modElem == null || !modElem.hasBaseObject3D)
+            if (modElem == null)
             {
                 return;
             }
 
-            // The property is assigned first because SetMiddleWareElemProp reads elem.Property.
+            // The property is assigned first because SetMiddleWareElemProp reads elem.Property. An
+            // element without a 3D object keeps it for when it is checked.
             modElem.Property = property;
+            if (!modElem.hasBaseObject3D)
+            {
+                return;
+            }
 
             BaseObject3D elem3D = GetMiddleWareElem(modElem.uid);
             if (elem3D != null)

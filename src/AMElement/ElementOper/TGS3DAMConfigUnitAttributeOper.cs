@@ -150,10 +150,8 @@ namespace GeologyVisual3D.AMElement.ElementOper
 
         public override TGS3DBaseElem RespondCheck(bool bCheck, DataProperty prop)
         {
-            // The later test checks prop rather than fieldProp, so a non-field property gets
-            // through and fails on FolderGuid.
             DataFieldProperty fieldProp = prop as DataFieldProperty;
-            if (prop == null)
+            if (fieldProp == null)
             {
                 return null;
             }

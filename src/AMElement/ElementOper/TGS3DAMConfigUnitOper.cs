@@ -184,9 +184,8 @@ namespace GeologyVisual3D.AMElement.ElementOper
             _param.DataProxy.GetContainedConfigUnitNameList(containedCfgUnitNameList, strWellCode, checkedCfgUnitList, strTableName);
 
             // Transparency is a percentage from 0 to 100 mapped onto alpha from 255 down to 0. For
-            // example, fTransparence 40 gives (1-0.4)*255 = 153. If fTransparence is an integer
-            // type, the division truncates and alpha is 255 except at 100.
-            int iOpacityValue = (int)((1-styleProp.fTransparence/100)*255);
+            // example, fTransparence 40 gives (1-0.4)*255 = 153.
+            int iOpacityValue = (int)((1-styleProp.fTransparence/100.0)*255);
             List<int> colorList = new List<int>();
             // Style 5 takes each item's own colour and replaces only its alpha. Style 11 takes
             // colours from the folder's colour template. Any other style leaves the list empty.
@@ -267,7 +266,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
             List<ConfigUnitItemProperty> listCfgUnitSubNameProp = GetCheckedCfgUnitList(folderProp.Guid);
             List<TGS3DBaseElem> cfgUnitElemsExist = GetModuleTypeElemsHasObj(GetTypeId());
             string folderGuid = folderProp.Guid;
-            foreach (ConfigUnitItemProperty cfgUnitSubProp in listCfgUnitSubNameProp)
+            foreach (ConfigUnitItemProperty cfgUnitSubProp in listCfgUnitSubNameProp ?? new List<ConfigUnitItemProperty>())
             {
                 RefreshColorListByCfgUnitItemProp(cfgUnitSubProp);
             }

@@ -68,7 +68,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
             // counts it.
             CheckNode(false, propGuid, GetPropertyType());
 
-            string strFolderGuid = (GetNodeProp(propGuid) as ConfigUnitItemProperty).FolderGuid;
+            string strFolderGuid = (GetNodeProp(propGuid) as ConfigUnitItemProperty)?.FolderGuid;
             if (!IsNodeChecked(strFolderGuid))
             {
                 return true;

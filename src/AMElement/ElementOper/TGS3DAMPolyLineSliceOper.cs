@@ -58,12 +58,12 @@ namespace GeologyVisual3D.AMElement.ElementOper
 
         public override bool UpdateProjElemData(TGS3DBaseElem elem, string updateGuid)
         {
-            // The null check below runs after the cast. A non-null object of another type leaves
-            // slice3dPolygon null, so the calls further down would throw.
+            // The null check runs on the cast, so a missing object and an object of another type
+            // both return false.
             BaseObject3D baseElem = GetMiddleWareElem(elem.uid);
             PolygonSlice3D slice3dPolygon = baseElem as PolygonSlice3D;
 
-            if (baseElem == null)
+            if (slice3dPolygon == null)
             {
                 return false;
             }
@@ -91,6 +91,10 @@ namespace GeologyVisual3D.AMElement.ElementOper
             }
 
             TGS3DAMSliceProperty slice3DProp = elem.Property as TGS3DAMSliceProperty;
+            if (slice3DProp == null)
+            {
+                return false;
+            }
 
             PropertyGuidType delPropertyGuidType = null;
             // Removes only the first entry with this GUID. Any duplicates stay in the list.
@@ -129,7 +133,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
             // already configured.
             var projElemDataList = MakeProjElemList(slice3DProp);
 
-            if (projElemDataList != null)
+            if (projElemDataList != null && slice3DPolygon != null)
             {
                 slice3DPolygon.SetProjElemData(new DataParameter(projElemDataList.ToByteArray()));
             }
