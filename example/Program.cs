@@ -1,14 +1,14 @@
 // Stand-in for the host program's part, and no more: it opens a project folder, creates the module's 3D view form
-// (AM3DPageViewForm, or IPAS3DViewForm when the second argument is "ipas"), registers it with the event centre, and shows it beside the module's own data tree
-// (ModDatSrc3DTree) filled with the project's data. Checking a node raises the platform's tree-check event; when
-// the view changes the window's checked guids (BindTagList) and says so, the tree re-reads its checks.
+// (AM3DPageViewForm, or IPAS3DViewForm when the second argument is "ipas"), registers it with the event centre,
+// and shows it beside the module's own data tree (ModDatSrc3DTree) filled with the project's data. Checking a node
+// raises the platform's tree-check event; when the view changes the window's checked guids (BindTagList) and says
+// so, the tree re-reads its checks.
 // Usage: GeologyVisual3D.Example.exe [projectFolder] [ipas]
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using GeologyVisual3D;
 using GeologyVisual3D.AMRibbonForm;
 using ModuleInteropData;
 using ModuleInteropData.EventInterop;
@@ -82,6 +82,7 @@ namespace GeologyVisual3D.Example
             AddNodes(null, "");
             m_tree.SetDelBtnVisible(false);
             m_tree.BindDataSource(m_items);
+            ReadChecks();
             m_tree.CheckStateChangedEvent += OnCheck;
             EventHelper.Instance.AddListener(this);
 
@@ -135,13 +136,18 @@ namespace GeologyVisual3D.Example
         /// <summary>The view changed the window's checked guids: the tree shows them again.</summary>
         public object Invoke(int key, object eArgs = null)
         {
+            ReadChecks();
+            return null;
+        }
+
+        private void ReadChecks()
+        {
             List<string> checkedGuids = m_view._formInfo.BindTagList.CheckTagDataGuidList;
             foreach (KeyValuePair<DS3DTreeItem, Tuple<DataProperty, int>> node in m_nodes)
             {
                 node.Key.Visibility = checkedGuids.Contains(node.Value.Item1.Guid);
             }
             m_tree.RefreshData();
-            return null;
         }
     }
 }

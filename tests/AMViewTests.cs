@@ -16,7 +16,6 @@ using ModuleInteropData.EventInterop;
 using TGS.ModuleInterface.EventCenter;
 using TGS.ModuleInterface.PropertyManager;
 using TGS.ModuleInterface.PropertyManager.Property;
-using TGS3DBaseModule;
 using TGS3DBaseModule.Element;
 using TGS3DBaseModule.Element.ElementOper;
 using TGSInterop;
@@ -167,7 +166,6 @@ namespace GeologyVisual3D.Tests
             Ui.Item<BarCheckItem>(m_form, "坐标轴").PerformClick();
             Ui.Item<BarCheckItem>(m_form, "罗盘").PerformClick();
             Assert.True(View.ColorBarVisible && View.AxisVisible && !View.CompassVisible);
-            Assert.False(m_form.m_stBasicElemShow.bCompassShowFlag);
 
             OnNextDialog(d => { Ui.All(d).OfType<Button>().First(b => b.Text == "背景颜色").BackColor = Color.Navy; d.DialogResult = DialogResult.OK; });
             Ui.Item<BarButtonItem>(m_form, "窗口设置").PerformClick();

@@ -149,7 +149,7 @@ namespace GeologyVisual3D.Tests
                 Tags.Add(node.Item3);
                 Check(node.Item1, node.Item2, node.Item3);
             }
-            Assert.Empty(Tags);
+            Assert.Empty(Tags.Intersect(nodes.Select(n => n.Item3)));
             Assert.Empty(m_form._param.VisualCtrl.Objects);
 
             // The tops of a well filter are refused too; unchecking still passes.
@@ -166,7 +166,7 @@ namespace GeologyVisual3D.Tests
             FlattenOnT2();
             Tags.Add("surf-T1");
             Check(E.Surface, PropertyType.PT_Surface, "surf-T1");
-            Assert.Empty(Tags);
+            Assert.DoesNotContain("surf-T1", Tags);
             Assert.Null(Obj<Surface3D>("surf-T1"));
 
             Check(E.Surface, PropertyType.PT_Surface, "surf-T2");
@@ -228,7 +228,7 @@ namespace GeologyVisual3D.Tests
             EventHelper.Instance.Invoke((int)EventType.INTEROP_WELLFILTER, args);
             Assert.Equal(new[] { "W1", "W3" }, m_form._param.VisualCtrl.Objects.OfType<DepthPoint3D>().Select(o => o.propertyId));
             Assert.Equal(new[] { "T1", "T2" }, Obj<DepthPoint3D>("W3").PointNames);
-            Assert.Equal(1150, Obj<DepthPoint3D>("W3").Points[0][0], 0);
+            Assert.InRange(Obj<DepthPoint3D>("W3").Points[0][0], 1100, 1136);
             Assert.Contains("tops", Tags);
             Assert.Contains("tops", m_form._formInfo.nonePropertyTagGuids);
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList.Nodes;
+using GeologyVisual3D.AMRibbonForm;
 using ModuleInteropData;
 using ModuleInteropData.EventInterop;
 using TGS.ModuleInterface.EventCenter;
@@ -110,9 +111,10 @@ namespace GeologyVisual3D.Tests
         }
 
         [Fact]
-        public void WhenTheViewDropsACheckTheTreeRereadsItsChecks()
+        public void WhenTheViewRefusesAWellTheTreeRereadsItsChecks()
         {
-            using (IPAS3DViewForm form = new IPAS3DViewForm(Ui.NewProject(), ""))
+            Environment.SetEnvironmentVariable("DEVEXPRESS_STUB_NO_DIALOGS", "1");
+            using (AM3DPageViewForm form = new AM3DPageViewForm(Ui.NewProject(), ""))
             {
                 form.RegistListener(EventHelper.Instance);
                 HostSends(m_tree, form);
@@ -120,12 +122,12 @@ namespace GeologyVisual3D.Tests
                 EventHelper.Instance.AddListener(listener);
                 try
                 {
-                    Node(m_well).Checked = true;
                     Node(m_surface).Checked = true;
-                    DataProperty well = form.GetPropertyInfo().GetProperty(PropertyType.PT_Well, "W1");
-                    form._param.ElemTypeOper((int)NodeType.Well).CheckFalieClearGuids(well);
-                    Assert.False(Node(m_well).Checked);
+                    ((AMFormInfo)form._formInfo).amRibbonMenuParam.bFlattenFlag = true;
+                    Node(m_well).Checked = true;
+                    Assert.False(m_well.Visibility || Node(m_well).Checked);
                     Assert.True(Node(m_surface).Checked);
+                    Assert.Contains("surf-T1", form._formInfo.BindTagList.CheckTagDataGuidList);
                 }
                 finally
                 {

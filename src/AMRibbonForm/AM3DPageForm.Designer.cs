@@ -496,6 +496,7 @@ namespace GeologyVisual3D.AMRibbonForm
             this.AxisSettingBarButtonItem.Id = 42;
             this.AxisSettingBarButtonItem.ImageOptions.Image = global::GeologyVisual3D.Properties.Resources.设置_坐标轴设置;
             this.AxisSettingBarButtonItem.Name = "AxisSettingBarButtonItem";
+            this.AxisSettingBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.AxisSettingBarButtonItem_ItemClick);
             // 
             // ribbonPageCategory1
             // 

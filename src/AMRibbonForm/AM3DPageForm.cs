@@ -168,6 +168,21 @@ namespace GeologyVisual3D.AMRibbonForm
             m_geoVisual3DForm.OpenWindowSetDialog();
         }
 
+        private Template.VisualTemplate m_axisTemplate;
+
+        /// <summary>
+        /// 坐标轴设置: the template is kept, so the dialog shows what was last applied.
+        /// </summary>
+        private void AxisSettingBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            AMElement.TGS3DAMBaseParam param = (AMElement.TGS3DAMBaseParam)m_geoVisual3DForm._param;
+            if (m_axisTemplate == null)
+            {
+                m_axisTemplate = new Template.VisualTemplate(m_geoVisual3DForm._project, param.ColorProxy, param.VisualCtrl, param.DataProxy);
+            }
+            new Form.AxisSettingForm(m_axisTemplate, m_geoVisual3DForm._formInfo.FormGuid).ShowDialog();
+        }
+
         /// <summary>
         /// 显示所有
         /// </summary>

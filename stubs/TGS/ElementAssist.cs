@@ -178,7 +178,7 @@ namespace TGS3DBaseModule.Element.ElementAssist
 
     public class TGS3DElemAssist
     {
-        /// <summary>A new default style for a standard element type.</summary>
+        /// <summary>A new default style for a standard element type, or null for any other type.</summary>
         public static TGS3DElemProperty ElemPropertyInstatance(int type)
         {
             switch (type)
@@ -190,8 +190,17 @@ namespace TGS3DBaseModule.Element.ElementAssist
                 case (int)ElemType.ET3D_WellSlice:
                 case (int)ElemType.ET3D_PolygonSlice:
                     return new TGS3DSliceProperty();
-                default:
+                case (int)ElemType.ET3D_Table:
+                case (int)ElemType.ET3D_Curve:
+                case (int)ElemType.ET3D_Point:
+                case (int)ElemType.ET3D_Range:
+                case (int)ElemType.ET3D_Seism:
+                case (int)ElemType.ET3D_Surface:
+                case (int)ElemType.ET3D_DepthPoint:
+                case (int)ElemType.ET3D_Fault:
                     return new TGS3DElemProperty();
+                default:
+                    return null;
             }
         }
     }

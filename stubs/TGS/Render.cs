@@ -123,11 +123,18 @@ namespace BELNEZAControl3D
 
         private double m_centerDepth, m_depthRange = 1;
 
+        /// <summary>The perspective's depth scale: the scene's largest extent, so a flat scene is not skewed.</summary>
         private void SetDepthRange(IEnumerable<BaseObject3D> objects)
         {
-            List<double> depths = objects.SelectMany(o => o.AllPoints()).Select(p => { Project(p[0], p[1], p[2], out double u, out double v, out double d); return d; }).ToList();
-            m_centerDepth = depths.Count > 0 ? (depths.Min() + depths.Max()) / 2 : 0;
-            m_depthRange = depths.Count > 0 ? Math.Max(depths.Max() - m_centerDepth, 1e-6) : 1;
+            List<double[]> pts = objects.SelectMany(o => o.AllPoints()).Select(p => { Project(p[0], p[1], p[2], out double u, out double v, out double d); return new[] { u, v, d }; }).ToList();
+            if (pts.Count == 0)
+            {
+                m_centerDepth = 0;
+                m_depthRange = 1;
+                return;
+            }
+            m_centerDepth = (pts.Min(p => p[2]) + pts.Max(p => p[2])) / 2;
+            m_depthRange = Math.Max(Enumerable.Range(0, 3).Max(k => pts.Max(p => p[k]) - pts.Min(p => p[k])) / 2, 1e-6);
         }
 
         public void Draw(Graphics g, Size size, IEnumerable<BaseObject3D> objects)
