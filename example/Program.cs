@@ -11,9 +11,11 @@ using System.Linq;
 using System.Windows.Forms;
 using GeologyVisual3D.AMRibbonForm;
 using ModuleInteropData;
+using ModuleInteropData.DataInterop;
 using ModuleInteropData.EventInterop;
 using TGS.ModuleInterface.EventCenter;
 using TGS.ModuleInterface.PropertyManager;
+using TGS.ModuleInterface.Window;
 using TGS3DBaseModule;
 using TGSProjectManage;
 using E = TGS3DBaseModule.Element.TGS3DBaseElem.TGSElement;
@@ -69,7 +71,8 @@ namespace GeologyVisual3D.Example
 
         private readonly TGS3DViewForm m_view;
         private readonly PropertyInfo m_info;
-        private readonly ModDatSrc3DTree m_tree = new ModDatSrc3DTree { Dock = DockStyle.Left, Width = 330 };
+        private readonly ModDatSrc3DTree m_tree = new ModDatSrc3DTree { Dock = DockStyle.Fill };
+        private readonly Panel m_settings = new Panel { Dock = DockStyle.Bottom, Height = 260, AutoScroll = true };
         private readonly List<DS3DTreeItem> m_items = new List<DS3DTreeItem>();
         private readonly Dictionary<DS3DTreeItem, Tuple<DataProperty, int>> m_nodes = new Dictionary<DS3DTreeItem, Tuple<DataProperty, int>>();
 
@@ -84,6 +87,7 @@ namespace GeologyVisual3D.Example
             m_tree.BindDataSource(m_items);
             ReadChecks();
             m_tree.CheckStateChangedEvent += OnCheck;
+            m_tree.FocusItemChangedEvent += ShowSettings;
             EventHelper.Instance.AddListener(this);
 
             view.TopLevel = false;
@@ -91,7 +95,10 @@ namespace GeologyVisual3D.Example
             view.Dock = DockStyle.Fill;
             Controls.Add(view);
             Controls.Add(new Splitter { Dock = DockStyle.Left });
-            Controls.Add(m_tree);
+            Panel left = new Panel { Dock = DockStyle.Left, Width = 330 };
+            left.Controls.Add(m_tree);
+            left.Controls.Add(m_settings);
+            Controls.Add(left);
             view.Show();
         }
 
@@ -125,6 +132,24 @@ namespace GeologyVisual3D.Example
             }
             EventHelper.Instance.Invoke((int)EventType.INTEROP_CHECKTREENODE,
                 new CheckTreeNodeArgs { NodeTypeId = node.Item2, DataProperty = node.Item1, Checked = item.Visibility });
+            return true;
+        }
+
+        /// <summary>The host's settings pane shows the view's setting panel for the focused node.</summary>
+        private bool ShowSettings(DS3DTreeItem item)
+        {
+            Tuple<DataProperty, int> node;
+            m_settings.Controls.Clear();
+            if (item == null || !m_nodes.TryGetValue(item, out node))
+            {
+                return false;
+            }
+            ISettingControl[] controls = m_view.GetSettingControls(new InstanceSign { InstanceID = node.Item1.Guid, TypeID = node.Item2 });
+            foreach (ISettingControl control in controls ?? new ISettingControl[0])
+            {
+                control.Control.Dock = DockStyle.Top;
+                m_settings.Controls.Add(control.Control);
+            }
             return true;
         }
 

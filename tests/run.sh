@@ -4,7 +4,7 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/GeologyVisual3D.Tests.csproj -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
-export MONO_IOMAP=all
+export MONO_IOMAP=all DEVEXPRESS_STUB_NO_DIALOGS=1
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/GeologyVisual3D.Tests.dll -noappdomain -parallel none -xml tests/bin/results.xml "$@"
 rc=$?
 python3 - <<'PY'

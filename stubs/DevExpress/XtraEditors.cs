@@ -1,6 +1,6 @@
 // Stand-in for DevExpress XtraEditors (forms, panel, buttons, label, text/combo/check/radio/color/font editors), written over System.Windows.Forms.
-// XtraMessageBox.Show returns DialogResult.OK without showing anything when Environment.UserInteractive is false
-// or the environment variable DEVEXPRESS_STUB_NO_DIALOGS is "1", so that tests never block on a modal box.
+// XtraMessageBox.Show returns DialogResult.OK without showing anything when the environment variable
+// DEVEXPRESS_STUB_NO_DIALOGS is "1" (tests/run.sh sets it), so that tests never block on a modal box.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -26,7 +26,7 @@ namespace DevExpress.XtraEditors
     {
         public static DialogResult Show(string text, string caption)
         {
-            if (!Environment.UserInteractive || Environment.GetEnvironmentVariable("DEVEXPRESS_STUB_NO_DIALOGS") == "1")
+            if (Environment.GetEnvironmentVariable("DEVEXPRESS_STUB_NO_DIALOGS") == "1")
                 return DialogResult.OK;
             return MessageBox.Show(text, caption);
         }

@@ -246,6 +246,13 @@ namespace BELNEZAControl3D
             m_view.Draw(e.Graphics, ClientSize, m_objects.Values);
         }
 
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            // The wheel reaches only the focused control.
+            Focus();
+            base.OnMouseEnter(e);
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             m_lastMouse = e.Location;
