@@ -30,8 +30,11 @@ namespace GeologyVisual3D.Example
             string projectPath = args.Length > 0 ? args[0] : Path.Combine("example", "sample");
             TGSProject project = new TGSProject(projectPath);
             Application.EnableVisualStyles();
-            // A new window each start: no save path, so nothing is restored or written into the project.
-            TGS3DViewForm view = args.Length > 1 && args[1] == "ipas" ? (TGS3DViewForm)new IPAS3DViewForm(project, "") : new AM3DPageViewForm(project, "");
+            // The window state is kept in the user's temp folder, one file per project and view kind, so
+            // nothing is written into the project; the view saves it when it closes and restores it when it opens.
+            bool ipas = args.Length > 1 && args[1] == "ipas";
+            string savePath = Path.Combine(Path.GetTempPath(), "GeologyVisual3D-" + (ipas ? "ipas-" : "am-") + project.getProjectPath().GetHashCode().ToString("x") + ".cfg");
+            TGS3DViewForm view = ipas ? (TGS3DViewForm)new IPAS3DViewForm(project, savePath) : new AM3DPageViewForm(project, savePath);
             view.RegistListener(EventHelper.Instance);
             Application.Run(new HostForm(project, view));
         }

@@ -180,8 +180,13 @@ namespace GeologyVisual3D.Tests
             Check(E.Surface, PropertyType.PT_Surface, "surf-T1");
             Check(E.AMMarkFolder, PropertyType.Type_MarkFolder, "tops");
             Check(E.WellHole, PropertyType.WellHoleProterties, "wells");
+            Check(E.AMSimpleSingleRiver, PropertyType.AutomodelSingleRiver, "facies-river-1");
+            List<string> checkedBodies = m_form._formInfo.globalElemCheckLst[(int)PropertyType.AutomodelSingleRiver];
+            Assert.Equal(new[] { "facies-river-1" }, checkedBodies);
             Raise(EventType.CommDeleteDataPropertyUpdate, E.Surface, PropertyType.PT_Surface, "surf-T1");
             Raise(EventType.CommDeleteDataPropertyUpdate, E.AMMarkFolder, PropertyType.Type_MarkFolder, "tops");
+            Raise(EventType.CommDeleteDataPropertyUpdate, E.AMSimpleSingleRiver, PropertyType.AutomodelSingleRiver, "facies-river-1");
+            Assert.Empty(checkedBodies);
             Assert.Equal(new[] { "wells" }, m_form._param.VisualCtrl.Objects.Select(o => o.propertyId));
             Assert.Equal(new[] { (int)E.WellHole }, m_form._formInfo.Elements.Keys);
         }

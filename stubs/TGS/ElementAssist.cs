@@ -98,9 +98,9 @@ namespace TGS3DBaseModule.Element.ElemProperty
 
         protected override void AddItem()
         {
-            GetSerializeHelper().AddItem(TrackLineStyle);
-            GetSerializeHelper().AddItem(TrackLineWidth);
-            GetSerializeHelper().AddItem(TrackPipeWidth);
+            base.GetSerializeHelper().AddItem(TrackLineStyle);
+            base.GetSerializeHelper().AddItem(TrackLineWidth);
+            base.GetSerializeHelper().AddItem(TrackPipeWidth);
         }
 
         protected override void SetItem(List<SerializeItem> items)
@@ -117,7 +117,7 @@ namespace TGS3DBaseModule.Element.ElemProperty
 
         protected override void AddItem()
         {
-            GetSerializeHelper().AddItem(trackProp.SerializeData());
+            base.GetSerializeHelper().AddItem(trackProp.SerializeData());
         }
 
         protected override void SetItem(List<SerializeItem> items)
@@ -132,7 +132,7 @@ namespace TGS3DBaseModule.Element.ElemProperty
 
         protected override void AddItem()
         {
-            GetSerializeHelper().AddItem(bFrameVisible);
+            base.GetSerializeHelper().AddItem(bFrameVisible);
         }
 
         protected override void SetItem(List<SerializeItem> items)

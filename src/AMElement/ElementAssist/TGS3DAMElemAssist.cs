@@ -111,6 +111,7 @@ namespace GeologyVisual3D.AMElement.ElementAssist
                 case (int)ElemType.ET3D_BraidSingleRiver://单一辫流带
                 case (int)ElemType.ET3D_SideDiara://边滩
                 case (int)ElemType.ET3D_SiltingLayer://落淤层
+                case (int)ElemType.ET3D_SimpleDiara://心滩
                 case (int)ElemType.ET3D_Facies://砂
                     return true;
                 default:
