@@ -87,21 +87,6 @@ namespace GeologyVisual3D.Tests
             return dialog;
         }
 
-        private static void OnNextDialog(Action<System.Windows.Forms.Form> action)
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                System.Windows.Forms.Form dialog = Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal);
-                if (dialog != null)
-                {
-                    timer.Dispose();
-                    action(dialog);
-                }
-            };
-            timer.Start();
-        }
-
         private class Recorder : IListener
         {
             public readonly List<int> Keys = new List<int>();
@@ -167,7 +152,7 @@ namespace GeologyVisual3D.Tests
             Ui.Item<BarCheckItem>(m_form, "罗盘").PerformClick();
             Assert.True(View.ColorBarVisible && View.AxisVisible && !View.CompassVisible);
 
-            OnNextDialog(d => { Ui.All(d).OfType<Button>().First(b => b.Text == "背景颜色").BackColor = Color.Navy; d.DialogResult = DialogResult.OK; });
+            Ui.OnNextDialog(d => { Ui.All(d).OfType<Button>().First(b => b.Text == "背景颜色").BackColor = Color.Navy; d.DialogResult = DialogResult.OK; });
             Ui.Item<BarButtonItem>(m_form, "窗口设置").PerformClick();
             Assert.Equal(Color.Navy.ToArgb(), View.BackColor.ToArgb());
 
@@ -176,7 +161,7 @@ namespace GeologyVisual3D.Tests
             Ui.Item<BarButtonItem>(m_form, "复制位图").PerformClick();
             Assert.True(Clipboard.ContainsImage());
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
-            OnNextDialog(d =>
+            Ui.OnNextDialog(d =>
             {
                 Ui.All(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 Ui.All(d).OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("保存")).PerformClick();
@@ -186,6 +171,18 @@ namespace GeologyVisual3D.Tests
             {
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg, image.RawFormat);
             }
+        }
+
+        [Fact]
+        public void AxisSettingsOpenFromTheRibbonAndChangeThePaintedAxis()
+        {
+            Ui.OnNextDialog(d =>
+            {
+                Ui.All(d).OfType<CheckEdit>().First(c => c.Text == "显示网格").Checked = true;
+                Ui.All(d).OfType<SimpleButton>().First(b => b.Text == "确定").PerformClick();
+            });
+            Ui.Item<BarButtonItem>(m_form, "坐标轴设置").PerformClick();
+            Assert.True(View.AxisGridVisible);
         }
 
         [Fact]

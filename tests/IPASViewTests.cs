@@ -33,22 +33,6 @@ namespace GeologyVisual3D.Tests
             return obj;
         }
 
-        /// <summary>Runs the action on the next modal form that opens, once it shows.</summary>
-        private static void OnNextDialog(Action<System.Windows.Forms.Form> action)
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                System.Windows.Forms.Form dialog = Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal);
-                if (dialog != null)
-                {
-                    timer.Dispose();
-                    action(dialog);
-                }
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void OpeningTheViewShowsItsRibbonAndTheSavedFormInfoInTheEditors()
         {
@@ -68,12 +52,12 @@ namespace GeologyVisual3D.Tests
         [Fact]
         public void WindowSettingsApplyTheChosenBackgroundOnOkOnly()
         {
-            OnNextDialog(d => { Ui.All(d).OfType<Button>().First(b => b.Text == "背景颜色").BackColor = Color.Navy; d.DialogResult = DialogResult.OK; });
+            Ui.OnNextDialog(d => { Ui.All(d).OfType<Button>().First(b => b.Text == "背景颜色").BackColor = Color.Navy; d.DialogResult = DialogResult.OK; });
             Ui.Item<BarButtonItem>(m_form, "窗口设置").PerformClick();
             Assert.Equal(Color.Navy.ToArgb(), View.BackColor.ToArgb());
             Assert.Equal(Color.Navy.ToArgb(), m_form._formInfo.BackColor);
 
-            OnNextDialog(d => { Ui.All(d).OfType<Button>().First(b => b.Text == "背景颜色").BackColor = Color.Red; d.DialogResult = DialogResult.Cancel; });
+            Ui.OnNextDialog(d => { Ui.All(d).OfType<Button>().First(b => b.Text == "背景颜色").BackColor = Color.Red; d.DialogResult = DialogResult.Cancel; });
             Assert.False(m_form.OpenWindowSetDialog());
             Assert.Equal(Color.Navy.ToArgb(), View.BackColor.ToArgb());
         }
@@ -221,7 +205,7 @@ namespace GeologyVisual3D.Tests
         public void ExportPictureWritesTheChosenFile()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bmp");
-            OnNextDialog(d =>
+            Ui.OnNextDialog(d =>
             {
                 Ui.All(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 Ui.All(d).OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("保存")).PerformClick();

@@ -62,6 +62,22 @@ namespace GeologyVisual3D.Tests
             return root.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
+        /// <summary>Runs the action on the next modal form that opens, once it shows.</summary>
+        public static void OnNextDialog(Action<System.Windows.Forms.Form> action)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                System.Windows.Forms.Form dialog = Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    timer.Dispose();
+                    action(dialog);
+                }
+            };
+            timer.Start();
+        }
+
         /// <summary>Types text into the shown combo box of an editor and leaves it.</summary>
         public static void Type(TGS3DViewForm form, BarEditItem editor, string text)
         {

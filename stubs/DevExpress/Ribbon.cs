@@ -1,5 +1,5 @@
 // Stand-in for DevExpress XtraBars.Ribbon (ribbon form, ribbon control, pages, groups, status bar), written over System.Windows.Forms.
-// The ribbon is a TabControl docked at the top: one tab per visible page, one bordered row per visible group,
+// The ribbon is a TabControl docked at the top: one tab per visible page, its visible groups in wrapping rows, one bordered box per group,
 // holding a real control for each item link. A page may be added to several ribbons and shows in each.
 using System;
 using System.ComponentModel;
@@ -95,13 +95,28 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (TabPage tab in old) tab.Dispose();
             foreach (RibbonPage page in Pages.Concat(PageCategories.SelectMany(c => c.Pages)).Where(p => p.Visible))
             {
-                var row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+                var row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = true };
                 foreach (RibbonPageGroup group in page.Groups.Where(g => g.Visible)) row.Controls.Add(BuildGroup(group));
                 var tab = new TabPage(page.Text) { Tag = page };
                 tab.Controls.Add(row);
                 tabs.TabPages.Add(tab);
             }
             SelectTab();
+            FitHeight();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            FitHeight();
+        }
+
+        // The groups wrap onto more rows when the ribbon is narrow, and the ribbon grows to show them all.
+        void FitHeight()
+        {
+            if (tabs.SelectedTab == null || tabs.SelectedTab.Controls.Count == 0) return;
+            int height = tabs.SelectedTab.Controls[0].GetPreferredSize(new Size(Math.Max(ClientSize.Width - 8, 1), 0)).Height + tabs.ItemSize.Height + 28;
+            if (height != Height) Height = height;
         }
 
         static Control BuildGroup(RibbonPageGroup group)
