@@ -29,8 +29,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
+        public ChangingEventArgs(object newValue) { NewValue = newValue; }
         public object NewValue { get; set; }
     }
 
@@ -38,8 +37,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ButtonPressedEventArgs : EventArgs
     {
-        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
-        public EditorButton Button { get; }
     }
 }
 
@@ -64,7 +61,7 @@ namespace DevExpress.XtraEditors.Repository
         public DxCollection<EditorButton> Buttons { get; } = new DxCollection<EditorButton>();
         public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; OnChanged(); } }
         public event ButtonPressedEventHandler ButtonClick;
-        internal void RaiseButtonClick(object sender, EditorButton button) => ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(button));
+        internal void RaiseButtonClick(object sender) => ButtonClick?.Invoke(sender, new ButtonPressedEventArgs());
     }
 
     public class ComboBoxItemCollection : DxCollection<object>
@@ -83,9 +80,9 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get; }
         // Raised by a shown editor before a user's value is committed; Cancel keeps the old value.
         public event ChangingEventHandler EditValueChanging;
-        internal bool RaiseEditValueChanging(object sender, object oldValue, object newValue)
+        internal bool RaiseEditValueChanging(object sender, object newValue)
         {
-            var e = new ChangingEventArgs(oldValue, newValue);
+            var e = new ChangingEventArgs(newValue);
             EditValueChanging?.Invoke(sender, e);
             return !e.Cancel;
         }

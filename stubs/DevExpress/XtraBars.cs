@@ -20,8 +20,6 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; }
     }
 
     public class LinkPersistInfo
@@ -63,7 +61,7 @@ namespace DevExpress.XtraBars
 
         internal event EventHandler Changed;
         internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
-        public virtual void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+        public virtual void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs());
 
         internal virtual Control BuildControl()
         {
@@ -147,7 +145,7 @@ namespace DevExpress.XtraBars
                 if (isChecked == value) return;
                 isChecked = value;
                 OnChanged();
-                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs());
             }
         }
         public bool Down { get => Checked; set => Checked = value; }
@@ -239,10 +237,10 @@ namespace DevExpress.XtraBars
             Action<object> commit = value =>
             {
                 if (syncing || Equals(value?.ToString(), EditValue?.ToString())) return;
-                if (repo == null || repo.RaiseEditValueChanging(combo, EditValue, value)) EditValue = value;
+                if (repo == null || repo.RaiseEditValueChanging(combo, value)) EditValue = value;
                 sync();
             };
-            combo.SelectionChangeCommitted += (s, e) => commit(combo.SelectedItem);
+            combo.SelectedIndexChanged += (s, e) => { if (combo.SelectedIndex >= 0) commit(combo.SelectedItem); };
             combo.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && combo.DropDownStyle == ComboBoxStyle.DropDown) commit(combo.Text); };
             combo.Leave += (s, e) => { if (combo.DropDownStyle == ComboBoxStyle.DropDown) commit(combo.Text); };
             if (repo != null)

@@ -226,7 +226,7 @@ namespace DevExpress.XtraTreeList
                 if (column.ColumnEdit is RepositoryItemButtonEdit edit && e.X >= start && e.X <= end)
                 {
                     view.SelectedNode = e.Node;
-                    edit.RaiseButtonClick(this, edit.Buttons.FirstOrDefault());
+                    edit.RaiseButtonClick(this);
                     return;
                 }
                 before += text + Gap;

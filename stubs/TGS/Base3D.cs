@@ -152,7 +152,6 @@ namespace TGS3DBaseModule
     public class TGS3DBaseRibbonForm : RibbonForm
     {
         public RibbonPage ribbonPage1;
-        protected RibbonControl ribbon;
         protected RibbonListenerWindow m_form;
 
         public TGS3DBaseRibbonForm()
@@ -421,7 +420,6 @@ namespace TGS3DBaseModule
             m_stBasicElemShow.bAxisShowFlag = false;
             m_stBasicElemShow.bCompassShowFlag = true;
             BELNEZAControl3D.BELNEZAView3D view = View;
-            view.DepthType = _formInfo.DepthType;
             view.ZScale = _formInfo.zScale;
             view.ViewDirect = _formInfo.ViewDirect;
             view.ParallelProjection = _formInfo.bOrthogonalViewFlag;
@@ -571,7 +569,6 @@ namespace TGS3DBaseModule
                 return;
             }
             _formInfo.DepthType = (int)depthType;
-            View.DepthType = (int)depthType;
             foreach (TGSControl3D.BaseObject3D obj in _param.VisualCtrl.Objects)
             {
                 obj.SetDepthType(0, (int)depthType);

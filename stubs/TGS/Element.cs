@@ -122,11 +122,9 @@ namespace TGS3DBaseModule.Element
         public VisualControl3D VisualCtrl { get; set; }
         public FormInfo formInfo;
         protected Dictionary<int, TGS3DBaseElemOper> ElemOpers;
-        protected TGSProject _project;
 
         public TGS3DBaseParam(TGSProject project)
         {
-            _project = project;
             VisualCtrl = new VisualControl3D();
             ElemOpers = new Dictionary<int, TGS3DBaseElemOper>();
             foreach (TGS3DBaseElemOper oper in new TGS3DBaseElemOper[]

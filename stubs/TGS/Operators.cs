@@ -339,7 +339,6 @@ namespace TGS3DBaseModule.Element.ElementOper
         /// <summary>A row of the project's Property table, for the folder's table name its property kind does not carry.</summary>
         internal class Property
         {
-            public string Guid { get; set; }
             public string TableName { get; set; }
         }
 

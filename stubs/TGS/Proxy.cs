@@ -117,7 +117,6 @@ namespace TGS3DBaseModule.Proxy
 
         internal class PointDataEntity
         {
-            public string Guid { get; set; }
             public double X { get; set; }
             public double Y { get; set; }
             public double Z { get; set; }

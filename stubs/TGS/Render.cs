@@ -17,7 +17,6 @@ namespace BELNEZAControl3D
         public int ViewDirect;
         public bool ParallelProjection;
         public double ZScale = 1;
-        public int DepthType;
         public Color BackColor = Color.Black;
         public bool ColorBarVisible, AxisVisible, CompassVisible = true, SliceVisible = true;
         public bool FlattenFlag;
@@ -317,7 +316,6 @@ namespace TGSControl3D
     public partial class BaseObject3D
     {
         public string uid, propertyId, name;
-        public int type;
         public Color Color = Color.White;
         public float Opacity = 1;
         public bool Visible = true;

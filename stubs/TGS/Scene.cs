@@ -76,7 +76,6 @@ namespace TGSControl3D
                 case 1499: obj = new FaciesObject3D(); break;
                 default: obj = new BaseObject3D(); break;
             }
-            obj.type = objectType;
             obj.propertyId = propertyId;
             obj.name = name;
             obj.uid = uid;

@@ -13,7 +13,6 @@ namespace TGS.ModuleInterface.Window
     /// <summary>The host's descriptor of a hosted window.</summary>
     public class WindowInfo
     {
-        public string Caption { get; set; }
     }
 
     /// <summary>A settings panel the platform's property pane shows.</summary>

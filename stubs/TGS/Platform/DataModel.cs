@@ -32,8 +32,7 @@ namespace TGS.DataInterface.SqlUtility
 {
     public enum SortOrder
     {
-        ASC,
-        DESC
+        ASC
     }
 }
 
@@ -104,8 +103,7 @@ namespace TGS.DataInterface.DataModel
 
         public List<IRange> getAllRange(SortOrder order)
         {
-            IEnumerable<WellRow> sorted = order == SortOrder.ASC ? m_rows.OrderBy(r => r.getTopDepth()) : m_rows.OrderByDescending(r => r.getTopDepth());
-            return sorted.Cast<IRange>().ToList();
+            return m_rows.OrderBy(r => r.getTopDepth()).Cast<IRange>().ToList();
         }
     }
 
@@ -150,7 +148,6 @@ namespace TGS.DataInterface.DataModel.Entity
     /// <summary>An entity row backed by a data file; the path may be relative to the project folder.</summary>
     public class FileEntity : IFileEntity
     {
-        public string Guid { get; set; }
         public string FilePath { get; set; }
 
         public string GetFilePath()
@@ -175,9 +172,6 @@ namespace TGS.DataInterface.DataModel.Entity
     /// <summary>One point of a fault interpretation (table FaultEntity, guid = interpretation guid).</summary>
     public class FaultEntity
     {
-        public string Guid { get; set; }
-        public double X { get; set; }
-        public double Y { get; set; }
         public double Z { get; set; }
     }
 }

@@ -13,7 +13,6 @@ namespace TGS.Template.ProperTemplate.GradienTemplate.GradienColorTemp
     /// <summary>A gradient colour scale: colours evenly spaced from the low end to the high end.</summary>
     public class ColorTagData
     {
-        public string Name { get; internal set; }
         public List<Color> Colors { get; internal set; }
     }
 }
@@ -171,7 +170,7 @@ namespace TGS.Template.ProperTemplate
             if (rows.Count == 0)
                 return null;
             List<Color> colors = rows.OrderBy(r => ProjectData.Number(r, "key")).Select(r => Color.FromArgb(ProjectData.ColorArgb(r, "color"))).ToList();
-            return new ColorTagData { Name = colorTagName, Colors = colors };
+            return new ColorTagData { Colors = colors };
         }
     }
 }
