@@ -73,7 +73,7 @@ namespace TGS3DBaseModule.Proxy
 
         /// <summary>
         /// The samples of a curve (column logName of the well's rows in the table), missing ones as INVALID_VALUE,
-        /// and the well head's x and y; null samples when the well has no rows. The radius is left as it is.
+        /// and the well head's x and y; the samples are left as passed when the well has no rows. The radius is left as it is.
         /// </summary>
         public static void GetCurveData(TGSProject project, string wellCode, string tableName, string logName, ref double[] dataPoints, ref double inWorldX, ref double inWorldY, ref double radius)
         {

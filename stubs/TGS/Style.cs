@@ -1,5 +1,5 @@
 // Stand-in for the renderer's style setters (TGSControl3D scene objects, BELNEZAView3D colour bar and axis): each keeps
-// what the module's style templates set and turns it into what the painter draws.
+// what the module's style templates set, and the painter draws what it can show of it.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -114,7 +114,7 @@ namespace TGSControl3D
         }
     }
 
-    /// <summary>A well: its name (and symbol) sit on the head point; the position moves it to the top, the bottom or a surface.</summary>
+    /// <summary>A well: its name sits on the head point; the name position moves it to the top, the bottom or a surface.</summary>
     public partial class Well3D
     {
         public int NamePos, SymbolPos;
@@ -364,7 +364,7 @@ namespace TGSControl3D
         }
     }
 
-    /// <summary>Well tops: labels (ticks), symbol size, shape and colours.</summary>
+    /// <summary>Well tops: labels (ticks), point size and colours.</summary>
     public partial class DepthPoint3D
     {
         public bool DispTick = true;

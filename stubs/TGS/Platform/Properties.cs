@@ -84,7 +84,7 @@ namespace TGS.ModuleInterface.PropertyManager.Property
         }
     }
 
-    /// <summary>A well-top folder: TableName holds the tops, DisColorTagName their discrete colours.</summary>
+    /// <summary>A well-top folder: DisColorTagName names its tops' discrete colours.</summary>
     public class MarkFolderProperty : DataProperty
     {
         public string DisColorTagName { get; internal set; }
