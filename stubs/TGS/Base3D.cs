@@ -212,7 +212,9 @@ namespace TGS3DBaseModule
         {
             if (disposing)
             {
+                // The ribbon page form goes with its view; the event centre then no longer calls it.
                 EventHelper.Instance.RemoveListener(m_dataListener.GetEventIDs(), m_dataListener);
+                _ribbonForm?.Dispose();
             }
             base.Dispose(disposing);
         }
