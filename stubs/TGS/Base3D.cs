@@ -371,16 +371,12 @@ namespace TGS3DBaseModule
         /// <summary>Removes a deleted property from every polyline slice's projected list, and a slice left empty.</summary>
         protected void RemoveDeletePropFromSlice(string guid)
         {
-            foreach (KeyValuePair<int, List<TGS3DBaseElem>> pair in _formInfo.Elements.ToList())
+            foreach (KeyValuePair<TGS3DPolyLineSliceOper, TGS3DBaseElem> slice in SliceElems())
             {
-                TGS3DPolyLineSliceOper oper = _param.ElemTypeOper(pair.Key) as TGS3DPolyLineSliceOper;
-                foreach (TGS3DBaseElem elem in oper == null ? new List<TGS3DBaseElem>() : pair.Value.ToList())
+                if (slice.Key.RemoveVisualElem(slice.Value, guid))
                 {
-                    if (oper.RemoveVisualElem(elem, guid))
-                    {
-                        oper.DeleteMiddleWareElem(elem);
-                        oper.RemoveModuleElem(elem, false, true);
-                    }
+                    slice.Key.DeleteMiddleWareElem(slice.Value);
+                    slice.Key.RemoveModuleElem(slice.Value, false, true);
                 }
             }
         }
@@ -388,14 +384,17 @@ namespace TGS3DBaseModule
         /// <summary>Re-sends the projected data of every polyline slice after one projected object changed.</summary>
         protected void RefreshSliceProjElemData(string instanceId)
         {
-            foreach (KeyValuePair<int, List<TGS3DBaseElem>> pair in _formInfo.Elements.ToList())
+            foreach (KeyValuePair<TGS3DPolyLineSliceOper, TGS3DBaseElem> slice in SliceElems())
             {
-                TGS3DPolyLineSliceOper oper = _param.ElemTypeOper(pair.Key) as TGS3DPolyLineSliceOper;
-                foreach (TGS3DBaseElem elem in oper == null ? new List<TGS3DBaseElem>() : pair.Value.ToList())
-                {
-                    oper.UpdateProjElemData(elem, instanceId);
-                }
+                slice.Key.UpdateProjElemData(slice.Value, instanceId);
             }
+        }
+
+        /// <summary>Every polyline slice element with its operator, listed first so that callers may remove elements.</summary>
+        private List<KeyValuePair<TGS3DPolyLineSliceOper, TGS3DBaseElem>> SliceElems()
+        {
+            return _formInfo.Elements.SelectMany(pair => pair.Value.Select(elem => new KeyValuePair<TGS3DPolyLineSliceOper, TGS3DBaseElem>(_param.ElemTypeOper(pair.Key) as TGS3DPolyLineSliceOper, elem)))
+                .Where(slice => slice.Key != null).ToList();
         }
 
         #endregion

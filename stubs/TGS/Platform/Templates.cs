@@ -37,10 +37,7 @@ namespace ProperTemplate.ConfigurationUnitTemplate
         /// <summary>The unit's colour; white for a name the template does not hold.</summary>
         public CfgUnitColorItem MatchColors(string unitName)
         {
-            Color color;
-            if (unitName == null || !m_colors.TryGetValue(unitName, out color))
-                color = Color.White;
-            return new CfgUnitColorItem { fillColor = color };
+            return new CfgUnitColorItem { fillColor = TGS.Template.ProperTemplate.TemplateManager.Match(m_colors, unitName) };
         }
     }
 }
@@ -72,6 +69,13 @@ namespace TGS.Template.ProperTemplate
             if (table == null || name == null)
                 return new List<DataRow>();
             return table.Rows.Cast<DataRow>().Where(r => ProjectData.Text(r, "kind") == kind && ProjectData.Text(r, "name") == name).ToList();
+        }
+
+        /// <summary>The key's colour in a template; white for a key the template does not hold.</summary>
+        internal static Color Match(Dictionary<string, Color> colors, string key)
+        {
+            Color color;
+            return key != null && colors.TryGetValue(key, out color) ? color : Color.White;
         }
 
         internal static Dictionary<string, Color> ColorMap(List<DataRow> rows)
@@ -142,10 +146,7 @@ namespace TGS.Template.ProperTemplate
         /// <summary>The value's colour; white for a value the table does not hold.</summary>
         public DisColorItem MatchColors(string key)
         {
-            Color color;
-            if (key == null || !m_colors.TryGetValue(key, out color))
-                color = Color.White;
-            return new DisColorItem { backColor = color };
+            return new DisColorItem { backColor = TemplateManager.Match(m_colors, key) };
         }
     }
 
