@@ -1,6 +1,6 @@
 // Stand-in for the renderer's surface flattening (BELNEZAControl3D, TGSControl3D): an object moves by one z offset so
 // that its centre sits on the benchmark Z where the benchmark surface passes under it, and goes back to its kept z values;
-// while flattening, the painter leaves out what lies beyond the view's clip planes.
+// while flattening, the painter cuts lines at the view's clip planes.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -63,15 +63,15 @@ namespace TGSControl3D
             return Color.FromArgb((int)(c.A * Math.Max(0, Math.Min(1, Opacity))), c);
         }
 
-        /// <summary>Draws each segment of the lines in the colour of its first vertex; dashed when a pattern is given.</summary>
+        /// <summary>Draws each segment of the lines, cut at the clip planes, in the colour of its first vertex; dashed when a pattern is given.</summary>
         protected void PaintLines(Graphics g, BELNEZAView3D view, Size size, IEnumerable<List<double[]>> lines, Func<double[], Color> colorOf, float width, float[] dash)
         {
             foreach (List<double[]> line in lines)
             {
                 for (int i = 1; i < line.Count; i++)
                 {
-                    double[] a = line[i - 1], b = line[i];
-                    if (view.IsClipped(a[2]) || view.IsClipped(b[2]))
+                    double[] a, b;
+                    if (!view.ClipSegment(line[i - 1], line[i], out a, out b))
                     {
                         continue;
                     }
