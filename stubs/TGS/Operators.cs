@@ -336,20 +336,13 @@ namespace TGS3DBaseModule.Element.ElementOper
             base.SetElemData(elem, prop);
         }
 
-        /// <summary>A row of the project's Property table, for the folder's table name its property kind does not carry.</summary>
-        internal class Property
-        {
-            public string TableName { get; set; }
-        }
-
         /// <summary>The folder's tops on the given wells as named points, each in its template colour.</summary>
         internal static void LoadTops(TGSProject project, MarkFolderProperty folder, IEnumerable<string> wellCodes, BaseObject3D obj)
         {
             List<double[]> points = new List<double[]>();
             List<string> names = new List<string>();
             List<int> colors = new List<int>();
-            List<Property> rows;
-            string table = folder != null && project.getEntityList(FileEntity.AskByGuid(folder.Guid), out rows) ? rows.Select(r => r.TableName).FirstOrDefault() : null;
+            string table = folder?.TableName;
             TGS.Template.ProperTemplate.DisColorTagData template = folder == null ? null : project.GetTemplateManager().GetColorTemplateManager().GetDisColorTagData(folder.DisColorTagName);
             foreach (string wellCode in table == null ? new string[0] : wellCodes)
             {

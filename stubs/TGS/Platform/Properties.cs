@@ -84,15 +84,17 @@ namespace TGS.ModuleInterface.PropertyManager.Property
         }
     }
 
-    /// <summary>A well-top folder: DisColorTagName names its tops' discrete colours.</summary>
+    /// <summary>A well-top folder: TableName holds the tops, DisColorTagName their discrete colours.</summary>
     public class MarkFolderProperty : DataProperty
     {
         public string DisColorTagName { get; internal set; }
+        public string TableName { get; internal set; }
 
         internal override void Read(DataRow row, ProjectData data)
         {
             base.Read(row, data);
             DisColorTagName = ProjectData.Text(row, "tag_name") ?? "";
+            TableName = ProjectData.Text(row, "table_name");
         }
     }
 
