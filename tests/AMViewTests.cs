@@ -51,12 +51,7 @@ namespace GeologyVisual3D.Tests
         /// <summary>Checks or unchecks a surface in the host's data tree.</summary>
         private static void CheckSurface(AM3DPageViewForm form, string guid, bool check)
         {
-            EventHelper.Instance.Invoke((int)EventType.INTEROP_CHECKTREENODE, new CheckTreeNodeArgs
-            {
-                NodeTypeId = (int)TGS3DBaseElem.TGSElement.Surface,
-                DataProperty = form.GetProperty(PropertyType.PT_Surface, guid),
-                Checked = check,
-            });
+            Ui.Check(form, (int)TGS3DBaseElem.TGSElement.Surface, PropertyType.PT_Surface, guid, check);
         }
 
         private BaseObject3D SceneObject(string guid)
@@ -107,12 +102,7 @@ namespace GeologyVisual3D.Tests
             Assert.Contains(Ui.All(m_form).OfType<TabPage>(), p => p.Text == m_form._ribbonForm.ribbonPage1.Text);
 
             // A changed unit colour template rebuilds the shown facies; after close nothing is called.
-            EventHelper.Instance.Invoke((int)EventType.INTEROP_CHECKTREENODE, new CheckTreeNodeArgs
-            {
-                NodeTypeId = (int)TGS3DBaseElem.TGSElement.AMSimpleSingleRiver,
-                DataProperty = m_form.GetProperty(PropertyType.AutomodelSingleRiver, "facies-river-1"),
-                Checked = true,
-            });
+            Ui.Check(m_form, (int)TGS3DBaseElem.TGSElement.AMSimpleSingleRiver, PropertyType.AutomodelSingleRiver, "facies-river-1");
             BaseObject3D before = SceneObject("facies-river-1");
             var templates = m_form._project.GetTemplateManager().GetCfgUnitTemplateManager();
             templates.SetCfgUnitColor("FaciesColors", "单一河道", Color.Lime);

@@ -46,17 +46,9 @@ namespace GeologyVisual3D.Tests
             return new TGSProject(dir);
         }
 
-        private static void Check(TGS3DViewForm form, E type, PropertyType propType, string guid, bool check)
-        {
-            EventHelper.Instance.Invoke((int)EventType.INTEROP_CHECKTREENODE, new CheckTreeNodeArgs
-            {
-                NodeTypeId = (int)type, DataProperty = form.GetPropertyInfo().GetProperty(propType, guid), Checked = check,
-            });
-        }
-
         private void Check(E type, PropertyType propType, string guid, bool check = true)
         {
-            Check(m_form, type, propType, guid, check);
+            Ui.Check(m_form, (int)type, propType, guid, check);
         }
 
         private void Raise(EventType evt, E type, PropertyType propType, string guid)
@@ -95,9 +87,9 @@ namespace GeologyVisual3D.Tests
         {
             using (IPAS3DViewForm form = new IPAS3DViewForm(Ui.NewProject(), ""))
             {
-                Check(form, E.Well, PropertyType.PT_Well, "W2", true);
-                Check(form, E.WellTrack, PropertyType.PT_Track, "W2-track", true);
-                Check(form, E.Surface, PropertyType.PT_Surface, "surf-T2", true);
+                Ui.Check(form, (int)E.Well, PropertyType.PT_Well, "W2");
+                Ui.Check(form, (int)E.WellTrack, PropertyType.PT_Track, "W2-track");
+                Ui.Check(form, (int)E.Surface, PropertyType.PT_Surface, "surf-T2");
                 Assert.Equal(new[] { "Well3D", "Track3D", "Surface3D" }, form._param.VisualCtrl.Objects.Select(o => o.GetType().Name));
                 Assert.Equal(1400, form._param.VisualCtrl.Objects.OfType<Track3D>().Single().Lines[0][0][0]);
             }

@@ -53,7 +53,7 @@ namespace GeologyVisual3D.Tests
 
         private void Check(int nodeType, PropertyType type, string guid, bool check = true)
         {
-            EventHelper.Instance.Invoke((int)EventType.INTEROP_CHECKTREENODE, new CheckTreeNodeArgs { NodeTypeId = nodeType, DataProperty = Prop(type, guid), Checked = check });
+            Ui.Check(m_form, nodeType, type, guid, check);
         }
 
         private T Obj<T>(string guid, TGS3DBaseModule.TGS3DViewForm form = null) where T : BaseObject3D

@@ -66,11 +66,9 @@ namespace GeologyVisual3D.Tests
         private TGS3DAMBaseParam Param => (TGS3DAMBaseParam)m_form._param;
         private BELNEZAControl3D.BELNEZAView3D View => Param.VisualCtrl.GetAttachView();
 
-        /// <summary>The host's tree check of a node, as the view receives it.</summary>
         private void Check(int nodeType, PropertyType type, string guid)
         {
-            DataProperty prop = PropertyHelper.Instance.GetPropertyInfo(m_project.getProjectPath()).GetProperty(type, guid);
-            EventHelper.Instance.Invoke((int)EventType.INTEROP_CHECKTREENODE, new CheckTreeNodeArgs { NodeTypeId = nodeType, DataProperty = prop, Checked = true });
+            Ui.Check(m_form, nodeType, type, guid);
         }
 
         private T Obj<T>(string guid) where T : BaseObject3D

@@ -7,6 +7,10 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors.Repository;
+using ModuleInteropData;
+using ModuleInteropData.EventInterop;
+using TGS.ModuleInterface.EventCenter;
+using TGS.ModuleInterface.PropertyManager;
 using TGS3DBaseModule;
 using TGSProjectManage;
 
@@ -60,6 +64,15 @@ namespace GeologyVisual3D.Tests
         public static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control root)
         {
             return root.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        /// <summary>The host's tree check of a node, as the view receives it through the event centre.</summary>
+        public static void Check(TGS3DViewForm form, int nodeType, PropertyType type, string guid, bool check = true)
+        {
+            EventHelper.Instance.Invoke((int)EventType.INTEROP_CHECKTREENODE, new CheckTreeNodeArgs
+            {
+                NodeTypeId = nodeType, DataProperty = form.GetPropertyInfo().GetProperty(type, guid), Checked = check,
+            });
         }
 
         /// <summary>Runs the action on the next modal form that opens, once it shows.</summary>
