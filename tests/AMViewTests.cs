@@ -270,13 +270,40 @@ namespace GeologyVisual3D.Tests
             Assert.All(Zs(SceneObject("surf-T1")), z => Assert.Equal(t1.Max(), z));
             double[] shift = Zs(SceneObject("surf-T2")).Zip(t2, (a, b) => a - b).ToArray();
             Assert.All(shift, d => Assert.Equal(shift[0], d, 6));
-            Assert.InRange(shift[0], 1, 30);
+            // T1 lies 12 m under its top at T2's centre (1200, 1200); each grid point moves once.
+            Assert.Equal(12, shift[0], 6);
             Assert.Equal(Flatten.dClipBot, t2.Min() - 0.5);
 
             Ui.Item<BarCheckItem>(m_form, "层面拉平").PerformClick();
             Assert.False(View.FlattenFlag);
             Assert.Equal(t1, Zs(SceneObject("surf-T1")));
             Assert.Equal(t2, Zs(SceneObject("surf-T2")));
+        }
+
+        [Fact]
+        public void FlatteningHidesWhatLiesOutsideItsRangeUntilItGoesOffOrNewSettingsTakeItIn()
+        {
+            CheckSurface(m_form, "surf-T1", true);
+            CheckSurface(m_form, "surf-T2", true);
+            BarCheckItem flatten = Ui.Item<BarCheckItem>(m_form, "层面拉平");
+            Func<bool> t1Shown = () => m_form._param.VisualCtrl.Objects.Any(o => o.propertyId == "surf-T1");
+
+            // On T2's top T1 lies above the clip range; new settings that take it in show it flattened.
+            SetFlattening(m_form, "T2", null, true);
+            flatten.PerformClick();
+            Assert.False(t1Shown());
+            SetFlattening(m_form, "T1", "T2", true);
+            Assert.All(Zs(SceneObject("surf-T1")), z => Assert.Equal(Flatten.dBenchmarkZValue, z));
+
+            // Shown again when flattening goes off; unchecked then, it stays away after the next on and off.
+            SetFlattening(m_form, "T2", null, true);
+            Assert.False(t1Shown());
+            flatten.PerformClick();
+            Assert.True(t1Shown());
+            CheckSurface(m_form, "surf-T1", false);
+            flatten.PerformClick();
+            flatten.PerformClick();
+            Assert.False(t1Shown());
         }
 
         [Fact]

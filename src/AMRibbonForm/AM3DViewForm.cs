@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -249,6 +249,11 @@ namespace GeologyVisual3D.AMRibbonForm
                 elemOper.RespondCheck(show, prop);
                 elemOper.RefreshMiddleWareElem(prop.Guid);
             }
+            // What is shown again is no longer hidden by flattening.
+            if (show)
+            {
+                fHideObjecDict.Clear();
+            }
         }
 
         /// <summary>
@@ -304,8 +309,9 @@ namespace GeologyVisual3D.AMRibbonForm
             {
                 return;
             }
-            this.FlattenAllElement();
-            this._param.VisualCtrl.Refresh();
+            // Off then on: what the old settings hid is shown, and the new range hides again.
+            this.OnCheckFlattenSurface( false );
+            this.OnCheckFlattenSurface( true );
         }
 
         //将所有实体z顶点值复原

@@ -68,7 +68,7 @@ namespace TGSControl3D
         public void UpdateFlattenZOffset()
         {
             RevertZList();
-            List<double[]> points = AllPoints().ToList();
+            List<double[]> points = AllPoints().Distinct().ToList();
             if (points.Count == 0 || m_flattenLayer.Count == 0)
             {
                 return;
@@ -93,7 +93,7 @@ namespace TGSControl3D
             FlattenZOffset = 0;
         }
 
-        /// <summary>Sets a point's z, keeping its first z to revert to; a point shared by two lines moves once.</summary>
+        /// <summary>Sets a point's z, keeping its first z to revert to.</summary>
         protected void SetPointZ(double[] p, double z)
         {
             if (!m_originalZ.ContainsKey(p))
