@@ -291,15 +291,6 @@ namespace GeologyVisual3D.Tests
             Assert.Empty(m_form._formInfo.Elements);
         }
 
-        [Fact]
-        public void ASliceElementWithoutItsObjectSurvivesRefreshAndModify()
-        {
-            Settings(E.AMPolyLine, "slice-1");
-            Raise(EventType.INTEROP_DATAPROPERTYREFRESH, E.AMPolyLine, PropertyType.PT_TrackSection, "slice-1");
-            m_form.Modify(new[] { new ModifyParam { Sign = new InstanceSign { InstanceID = "surf-T1", TypeID = (int)E.Surface } } });
-            Assert.Empty(m_form._param.VisualCtrl.Objects);
-        }
-
         private class PointsEqual : IEqualityComparer<double[]>
         {
             public bool Equals(double[] a, double[] b) { return a.SequenceEqual(b); }

@@ -440,9 +440,10 @@ namespace TGS3DBaseModule.Element.ElementOper
                 return false;
             }
             TGS3DBaseElem elem = GetModuleElem(prop.Guid);
-            if (elem != null)
+            BaseObject3D obj = elem == null ? null : GetMiddleWareElem(elem.uid);
+            if (obj != null)
             {
-                SetMiddleWareElemProp(elem, GetMiddleWareElem(elem.uid));
+                SetMiddleWareElemProp(elem, obj);
             }
             return true;
         }

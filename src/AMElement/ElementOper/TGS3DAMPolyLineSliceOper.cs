@@ -91,10 +91,6 @@ namespace GeologyVisual3D.AMElement.ElementOper
             }
 
             TGS3DAMSliceProperty slice3DProp = elem.Property as TGS3DAMSliceProperty;
-            if (slice3DProp == null)
-            {
-                return false;
-            }
 
             PropertyGuidType delPropertyGuidType = null;
             // Removes only the first entry with this GUID. Any duplicates stay in the list.
@@ -133,7 +129,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
             // already configured.
             var projElemDataList = MakeProjElemList(slice3DProp);
 
-            if (projElemDataList != null && slice3DPolygon != null)
+            if (projElemDataList != null)
             {
                 slice3DPolygon.SetProjElemData(new DataParameter(projElemDataList.ToByteArray()));
             }
