@@ -54,12 +54,6 @@ namespace GeologyVisual3D.Form
                 XtraMessageBox.Show(bUseTop ? "请选择顶面！" : "请选择底面！", "提示");
                 return;
             }
-            // The clip range runs from the top maximum to the bottom minimum; it must not be inverted.
-            if (top != null && bot != null && top.MaxValue < bot.MinValue)
-            {
-                XtraMessageBox.Show("顶面应位于底面之上！", "提示");
-                return;
-            }
 
             m_flattenParam.bUseTopFlatten = bUseTop;
             m_flattenParam.strTopSurfacePropertyGuid = top == null ? "" : top.Guid;
