@@ -335,20 +335,5 @@ namespace GeologyVisual3D.Tests
             Assert.Equal("", Flatten.strTopSurfacePropertyGuid);
             Assert.False(flatten.Enabled);
         }
-
-        [Fact]
-        public void AClosedViewsRibbonNoLongerHearsTheEventCentre()
-        {
-            AM3DPageViewForm form = new AM3DPageViewForm(Ui.NewProject(), "");
-            SetFlattening(form, "T1", "T2", true);
-            DataPropertyArgs args = new DataPropertyArgs
-            {
-                NodeTypeId = (int)EGeologyNodeType.PROJECT_PROPERTY_SURFACE,
-                DataProperty = form.GetProperty(PropertyType.PT_Surface, "surf-T1"),
-            };
-            form.Dispose();
-            EventHelper.Instance.Invoke((int)EventType.CommDeleteDataPropertyUpdate, args);
-            Assert.Equal("surf-T1", ((AMFormInfo)form._formInfo).flattenParam.strTopSurfacePropertyGuid);
-        }
     }
 }

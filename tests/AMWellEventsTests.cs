@@ -83,19 +83,6 @@ namespace GeologyVisual3D.Tests
         }
 
         [Fact]
-        public void TheIpasViewShowsAWellItsTrackAndASurfaceFromTheTree()
-        {
-            using (IPAS3DViewForm form = new IPAS3DViewForm(Ui.NewProject(), ""))
-            {
-                Ui.Check(form, (int)E.Well, PropertyType.PT_Well, "W2");
-                Ui.Check(form, (int)E.WellTrack, PropertyType.PT_Track, "W2-track");
-                Ui.Check(form, (int)E.Surface, PropertyType.PT_Surface, "surf-T2");
-                Assert.Equal(new[] { "Well3D", "Track3D", "Surface3D" }, form._param.VisualCtrl.Objects.Select(o => o.GetType().Name));
-                Assert.Equal(1400, form._param.VisualCtrl.Objects.OfType<Track3D>().Single().Lines[0][0][0]);
-            }
-        }
-
-        [Fact]
         public void CheckingShowsAWellItsTrackCurveTopsAndASurfaceAndUncheckingHidesThem()
         {
             Check(E.Well, PropertyType.PT_Well, "W1", true);

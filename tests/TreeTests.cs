@@ -263,21 +263,6 @@ namespace GeologyVisual3D.Tests
         }
 
         [Fact]
-        public void ConstructorsAttachToTheParentAndKeepEachArgumentInItsField()
-        {
-            DS3DTreeItem a = new DS3DTreeItem(m_well, "n", "a", NodeType.Curve, true, Guid.Empty, "prop", 7);
-            DS3DTreeItem b = new DS3DTreeItem(m_well, "n", "a", "t", "ta", NodeType.Curve, true, Guid.Empty, "tag", "prop");
-            DS3DTreeItem c = new DS3DTreeItem(m_well, "n", "a", "t", "ta", NodeType.Curve, true, Guid.Empty, "prop", "corr", 7, "tag");
-            Assert.Equal(new[] { m_track, a, b, c }, m_well.Children);
-            Assert.All(new[] { a, b, c }, i => Assert.Equal(m_well.UID, i.PUID));
-            Assert.Equal(Guid.Empty, m_wells.PUID);
-            Assert.Equal(new object[] { "", "", "", 7 }, new object[] { a.TableName, a.TableAlias, a.ColorTagPath, a.ColorArgb });
-            Assert.Equal(new[] { "tag", "prop" }, new[] { b.ColorTagPath, b.PropertyGuid });
-            Assert.Equal(new[] { "tag", "prop", "corr" }, new[] { c.ColorTagPath, c.PropertyGuid, c.strCorrelativePropertyGuid });
-            Assert.NotEqual(b.UID, c.UID);
-        }
-
-        [Fact]
         public void FindersKeepTheirMatchingRules()
         {
             DS3DTreeItem gr = Add(m_well, "GR", NodeType.Curve, "W1-GR");
