@@ -62,7 +62,6 @@ namespace GeologyVisual3D
                     barEditItem1.EditValue = "ANY";
                     break;
             }
-            // This reads zScale, while barEditItem2_EditValueChanged writes ZAxisZoomRatio.
             barEditItem2.EditValue = m_geoVisual3DForm._formInfo.zScale;
 
 
