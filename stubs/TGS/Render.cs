@@ -212,7 +212,6 @@ namespace BELNEZAControl3D
     {
         protected readonly BELNEZAView3D m_view = new BELNEZAView3D();
         protected readonly Dictionary<string, BaseObject3D> m_objects = new Dictionary<string, BaseObject3D>();
-        private Point m_lastMouse;
 
         public VisualControl3D()
         {
@@ -243,39 +242,6 @@ namespace BELNEZAControl3D
         protected override void OnPaint(PaintEventArgs e)
         {
             m_view.Draw(e.Graphics, ClientSize, m_objects.Values);
-        }
-
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            // The wheel reaches only the focused control.
-            Focus();
-            base.OnMouseEnter(e);
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            m_lastMouse = e.Location;
-            base.OnMouseDown(e);
-        }
-
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            // Dragging pans the camera; the wheel zooms it.
-            if (e.Button == MouseButtons.Left && m_view.Scale > 0)
-            {
-                m_view.CenterU -= (e.X - m_lastMouse.X) / m_view.Scale;
-                m_view.CenterV += (e.Y - m_lastMouse.Y) / m_view.Scale;
-                m_lastMouse = e.Location;
-                Invalidate();
-            }
-            base.OnMouseMove(e);
-        }
-
-        protected override void OnMouseWheel(MouseEventArgs e)
-        {
-            m_view.Scale *= e.Delta > 0 ? 1.2 : 1 / 1.2;
-            Invalidate();
-            base.OnMouseWheel(e);
         }
     }
 }
