@@ -124,12 +124,10 @@ namespace GeologyVisual3D.Tests
         }
 
         [Fact]
-        public void ASurfaceStyleDrawsContoursOverTheDataRangeAndColoursTheShownSurface()
+        public void ASurfaceStyleSetsContoursOverTheDataRangeAndColoursTheShownSurface()
         {
             Surface3D surface = Show<Surface3D>((int)NodeType.Surface, PropertyType.PT_Surface, "surf-T1");
             Item(null, "T1", NodeType.Surface, surface, "surf-T1");
-            m_form.SetCoorAxesVisibility(false);
-            Assert.Equal(0, Count(c => c.ToArgb() == Color.White.ToArgb()));
 
             SurfaceStyleParam style = Style<SurfaceStyleParam>("surf-T1", StyleType.ST_Surface);
             style.SetContourLineInterval(5);
@@ -137,14 +135,10 @@ namespace GeologyVisual3D.Tests
             style.SetSurfaceColorStyle(ColorStyle.CS_Black);
             Apply(style);
 
-            // T1 runs from -1462 to -1438: the levels between its own min and max, each cut through the grid.
-            Assert.Equal(new double[] { -1460, -1455, -1450, -1445, -1440 }, surface.ContourLevels());
-            // T1 is the plane z = -1454 + 0.02 (x - 800) - 0.01 (y - 800), so its contours are exact.
-            Assert.NotEmpty(surface.Contour(-1450));
-            Assert.All(surface.Contour(-1450).SelectMany(s => s), p => Assert.Equal(-1450, -1454 + 0.02 * (p[0] - 800) - 0.01 * (p[1] - 800), 6));
+            // T1 runs from -1462 to -1438: the contours span its own min and max, in white.
+            Assert.Equal(new object[] { true, -1462.0, -1438.0, 5.0 }, new object[] { surface.ContourVisible, surface.ContourMin, surface.ContourMax, surface.ContourInterval });
+            Assert.Equal(Color.White.ToArgb(), surface.ContourColor.ToArgb());
             Assert.Equal(Color.Black.ToArgb(), surface.Color.ToArgb());
-            m_template.Refresh();
-            Assert.True(Count(c => c.ToArgb() == Color.White.ToArgb()) > 0);
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the renderer's style setters (TGSControl3D scene objects, BELNEZAView3D colour bar and axis): each keeps
-// what the module's style templates set, and the painter draws what it can show of it.
+// what the module's style templates set, and the painter draws each object's plain geometry in its colour.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -8,7 +8,6 @@ using System.Linq;
 using BELNEZAControl3D;
 using TGS;
 using TGS.Rendering;
-using TGS3DBaseModule.Proxy;
 using TGSControl3D.Template;
 
 namespace TGSControl3D
@@ -114,7 +113,7 @@ namespace TGSControl3D
         }
     }
 
-    /// <summary>A well: its name sits on the head point; the name position moves it to the top, the bottom or a surface.</summary>
+    /// <summary>A well: its name sits on the head point, or on the last point when the name position is the bottom.</summary>
     public partial class Well3D
     {
         public int NamePos, SymbolPos;
@@ -138,17 +137,13 @@ namespace TGSControl3D
             PlaceName();
         }
 
-        public void SetAttachSurfacePath(string path, StyleElemType which, bool bForceFlag = false)
-        {
-            AttachSurfacePath[(int)which] = path ?? "";
-            PlaceName();
-        }
+        public void SetAttachSurfacePath(string path, StyleElemType which, bool bForceFlag = false) { AttachSurfacePath[(int)which] = path ?? ""; }
 
         public void SetAttachSurfaceDepthType(int depthType, StyleElemType which, bool bForceFlag = false) { AttachSurfaceDepthType[(int)which] = depthType; }
         public void SetWellSymbolVisibility(bool visible) { SymbolVisible = visible; }
         public void SetWellSymbolSize(float size) { SymbolSize = size; }
 
-        /// <summary>Puts the name point on the path: its first point, its last, or where it crosses the attached surface.</summary>
+        /// <summary>Puts the name point on the path: its last point for the bottom, else its first.</summary>
         private void PlaceName()
         {
             List<double[]> path = Lines.FirstOrDefault();
@@ -156,32 +151,11 @@ namespace TGSControl3D
             {
                 return;
             }
-            double[] at = NamePos == (int)ElemPosType.EPT_Bottom ? path.Last() : path.First();
-            if (NamePos == (int)ElemPosType.EPT_Surface)
-            {
-                List<double[]> surface = DataProxy3D.ReadXYZFile(AttachSurfacePath[(int)StyleElemType.SET_Name]);
-                at = surface.Count == 0 ? at : Crossing(path, surface) ?? at;
-            }
-            Points = new List<double[]> { at };
-        }
-
-        private static double[] Crossing(List<double[]> path, List<double[]> surface)
-        {
-            Func<double[], double> above = p => p[2] - surface.OrderBy(s => (s[0] - p[0]) * (s[0] - p[0]) + (s[1] - p[1]) * (s[1] - p[1])).First()[2];
-            for (int i = 1; i < path.Count; i++)
-            {
-                double da = above(path[i - 1]), db = above(path[i]);
-                if (da == 0 || da * db < 0)
-                {
-                    double t = da == 0 ? 0 : da / (da - db);
-                    return Enumerable.Range(0, 3).Select(k => path[i - 1][k] + (path[i][k] - path[i - 1][k]) * t).ToArray();
-                }
-            }
-            return null;
+            Points = new List<double[]> { NamePos == (int)ElemPosType.EPT_Bottom ? path.Last() : path.First() };
         }
     }
 
-    /// <summary>A well track: a line of Radius pixels or a pipe Radius scene units wide, with depth ticks on either side.</summary>
+    /// <summary>A well track: a line of Radius pixels or a pipe Radius scene units wide; the tick settings are kept.</summary>
     public partial class Track3D
     {
         public int DispMode, Units;
@@ -201,48 +175,10 @@ namespace TGSControl3D
         {
             float width = DispMode == 0 ? (float)Radius : (float)(Radius * view.Scale);
             PaintLines(g, view, size, Lines, p => Fade(Color), width > 0 ? width : 2, null);
-            if (!TickVisible[0] && !TickVisible[1] || DepthInterval <= 0)
-            {
-                return;
-            }
-            // Ticks every DepthInterval of path length (measured depth), labelled in metres or feet (units 1).
-            using (Pen pen = new Pen(Fade(TickColor)))
-            using (Brush brush = new SolidBrush(Fade(TickColor)))
-            using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(6f, Math.Min(24f, LabelFontSize * (float)view.Scale))))
-            {
-                foreach (List<double[]> line in Lines)
-                {
-                    double md = 0, next = 0;
-                    int ticks = 0;
-                    for (int i = 1; i < line.Count; i++)
-                    {
-                        double[] a = line[i - 1], b = line[i];
-                        double len = Math.Sqrt(Enumerable.Range(0, 3).Sum(k => (b[k] - a[k]) * (b[k] - a[k])));
-                        for (; next <= md + len && len > 0 && ticks++ < 1000; next += DepthInterval)
-                        {
-                            double t = (next - md) / len;
-                            double[] p = Enumerable.Range(0, 3).Select(k => a[k] + (b[k] - a[k]) * t).ToArray();
-                            PointF s = view.ToScreen(p[0], p[1], p[2], size);
-                            for (int side = 0; side < 2; side++)
-                            {
-                                if (!TickVisible[side])
-                                {
-                                    continue;
-                                }
-                                float dir = side == 0 ? -1 : 1;
-                                g.DrawLine(pen, s.X, s.Y, s.X + dir * 6, s.Y);
-                                string text = (Units == 1 ? next * 3.2808 : next).ToString("0");
-                                g.DrawString(text, font, brush, side == 0 ? s.X - 8 - g.MeasureString(text, font).Width : s.X + 8, s.Y - font.Height / 2);
-                            }
-                        }
-                        md += len;
-                    }
-                }
-            }
         }
     }
 
-    /// <summary>A surface drawn as its grid, coloured by depth on its colour bar or in one colour, with contour lines.</summary>
+    /// <summary>A surface drawn as its grid, coloured by depth on its colour bar or in one colour; the contour settings are kept.</summary>
     public partial class Surface3D
     {
         public bool ContourVisible;
@@ -276,91 +212,9 @@ namespace TGSControl3D
             ContourColorBar = null;
         }
 
-        /// <summary>The contour levels from the min to the max value, one interval apart (at most 500).</summary>
-        public List<double> ContourLevels()
-        {
-            List<double> levels = new List<double>();
-            if (ContourInterval <= 0 || ContourMax < ContourMin || (ContourMax - ContourMin) / ContourInterval > 500)
-            {
-                return levels;
-            }
-            for (double level = Math.Ceiling(ContourMin / ContourInterval) * ContourInterval; level <= ContourMax; level += ContourInterval)
-            {
-                levels.Add(level);
-            }
-            return levels;
-        }
-
-        /// <summary>The contour segments of a level through the surface's grid cells (marching squares).</summary>
-        public List<List<double[]>> Contour(double level)
-        {
-            List<List<double[]>> segments = new List<List<double[]>>();
-            Dictionary<Tuple<double, double>, double[]> grid = new Dictionary<Tuple<double, double>, double[]>();
-            foreach (double[] p in AllPoints())
-            {
-                grid[Tuple.Create(p[0], p[1])] = p;
-            }
-            double[] xs = grid.Keys.Select(k => k.Item1).Distinct().OrderBy(v => v).ToArray();
-            double[] ys = grid.Keys.Select(k => k.Item2).Distinct().OrderBy(v => v).ToArray();
-            for (int i = 1; i < xs.Length; i++)
-            {
-                for (int j = 1; j < ys.Length; j++)
-                {
-                    double[][] c = { Node(grid, xs[i - 1], ys[j - 1]), Node(grid, xs[i], ys[j - 1]), Node(grid, xs[i], ys[j]), Node(grid, xs[i - 1], ys[j]) };
-                    if (c.Any(p => p == null))
-                    {
-                        continue;
-                    }
-                    List<double[]> cut = new List<double[]>();
-                    for (int k = 0; k < 4; k++)
-                    {
-                        double[] a = c[k], b = c[(k + 1) % 4];
-                        if ((a[2] < level) != (b[2] < level))
-                        {
-                            double t = (level - a[2]) / (b[2] - a[2]);
-                            cut.Add(new[] { a[0] + (b[0] - a[0]) * t, a[1] + (b[1] - a[1]) * t, level });
-                        }
-                    }
-                    for (int k = 0; k + 1 < cut.Count; k += 2)
-                    {
-                        segments.Add(new List<double[]> { cut[k], cut[k + 1] });
-                    }
-                }
-            }
-            return segments;
-        }
-
-        private static double[] Node(Dictionary<Tuple<double, double>, double[]> grid, double x, double y)
-        {
-            double[] p;
-            return grid.TryGetValue(Tuple.Create(x, y), out p) ? p : null;
-        }
-
         protected internal override void Draw(Graphics g, BELNEZAView3D view, Size size)
         {
             PaintLines(g, view, size, Lines, p => Fade(VertexColor(p)), 2, null);
-            if (!ContourVisible)
-            {
-                return;
-            }
-            using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(6f, ContourFontSize)))
-            {
-                foreach (double level in ContourLevels())
-                {
-                    bool bold = OverstrikingFrequency > 0 && Math.Round(level / ContourInterval) % OverstrikingFrequency == 0;
-                    Color color = ContourColorBar != null ? BarColor(ContourColorBar, level) : ContourColor;
-                    List<List<double[]>> segments = Contour(level);
-                    PaintLines(g, view, size, segments, p => Fade(color), bold ? ContourWidth * 2 : ContourWidth, Dash(ContourStipple));
-                    if (TickMarkVisible && (bold || !OnlyOverstrikingTickMark) && segments.Count > 0)
-                    {
-                        double[] p = segments[0][0];
-                        using (Brush brush = new SolidBrush(Fade(color)))
-                        {
-                            g.DrawString(level.ToString("F" + TickMarkDecimalDigits), font, brush, view.ToScreen(p[0], p[1], p[2], size));
-                        }
-                    }
-                }
-            }
         }
     }
 
