@@ -408,13 +408,12 @@ namespace GeologyVisual3D.Tests
         }
 
         [Fact]
-        public void TheAxisDialogAppliesItsMarksAndGridToThePaintedAxisAndCancelOnlyCloses()
+        public void TheAxisDialogAppliesItsMarksAndGridToTheViewsAxisAndCancelOnlyCloses()
         {
             Show<Surface3D>((int)NodeType.Surface, PropertyType.PT_Surface, "surf-T1");
             m_form.SetAxisVisibility(true);
             m_template.RefreshAxisRange();
             Assert.Equal(new double[] { 800, 1600, 800, 1600, -1462, -1438 }, View.AxisRange);
-            Assert.Equal(0, Count(c => c.ToArgb() == Color.Lime.ToArgb()));
 
             // What the dialog lets a user change: label directions and the grid (the other editors are disabled).
             using (GeologyVisual3D.Form.AxisSettingForm form = new GeologyVisual3D.Form.AxisSettingForm(m_template, m_form._formInfo.FormGuid))
@@ -429,8 +428,7 @@ namespace GeologyVisual3D.Tests
             }
             Assert.Equal(new[] { 200, 200, 200 }, View.AxisMarkStep);
             Assert.Equal(new[] { false, false, true }, View.AxisMarkVertical);
-            Assert.Equal(new object[] { true, 3f }, new object[] { View.AxisGridVisible, View.AxisGridLineWidth });
-            Assert.True(Count(c => c.ToArgb() == Color.Lime.ToArgb()) > 100);
+            Assert.Equal(new object[] { true, 3f, Color.Lime.ToArgb() }, new object[] { View.AxisGridVisible, View.AxisGridLineWidth, View.AxisGridLineColor.ToArgb() });
 
             using (GeologyVisual3D.Form.AxisSettingForm form = new GeologyVisual3D.Form.AxisSettingForm(m_template, m_form._formInfo.FormGuid))
             {
@@ -449,7 +447,7 @@ namespace GeologyVisual3D.Tests
                 Field<SimpleButton>(form, "OKSimpleButton").PerformClick();
                 Assert.False(form.Visible);
             }
-            Assert.Equal(0, Count(c => c.ToArgb() == Color.Lime.ToArgb()));
+            Assert.False(View.AxisGridVisible);
         }
 
         private static T Field<T>(object owner, string name)

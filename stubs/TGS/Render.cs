@@ -147,26 +147,24 @@ namespace BELNEZAControl3D
                 obj.Draw(g, this, size);
             }
             Color fore = BackColor.GetBrightness() > 0.5 ? Color.Black : Color.White;
-            using (Font font = new Font(FontFamily.GenericSansSerif, 8))
-            using (Brush brush = new SolidBrush(fore))
             using (Pen pen = new Pen(fore))
             {
                 if (AxisVisible)
                 {
-                    DrawAxis(g, size, pen, brush, font);
+                    DrawAxis(g, size, pen);
                 }
                 if (CompassVisible)
                 {
-                    DrawCompass(g, size, pen, brush, font);
+                    DrawCompass(g, size, pen);
                 }
                 if (ColorBarVisible)
                 {
-                    DrawColorBar(g, size, shown, pen, brush);
+                    DrawColorBar(g, size, shown, pen);
                 }
             }
         }
 
-        private void DrawAxis(Graphics g, Size size, Pen pen, Brush brush, Font font)
+        private void DrawAxis(Graphics g, Size size, Pen pen)
         {
             double[] r = AxisRange;
             if (r == null)
@@ -188,11 +186,9 @@ namespace BELNEZAControl3D
                     }
                 }
             }
-            g.DrawString(string.Format("X {0:0}-{1:0}  Y {2:0}-{3:0}  Z {4:0}-{5:0}", r[0], r[1], r[2], r[3], r[4], r[5]), font, brush, 4, size.Height - 16);
-            DrawAxisMarks(g, size, r, pen, brush);
         }
 
-        private void DrawCompass(Graphics g, Size size, Pen pen, Brush brush, Font font)
+        private void DrawCompass(Graphics g, Size size, Pen pen)
         {
             // The arrow points to where north lies on the screen for the current direction.
             Project(0, 1, 0, out double u, out double v, out double d);
@@ -203,7 +199,6 @@ namespace BELNEZAControl3D
             PointF tip = len < 1e-9 ? c : new PointF((float)(c.X + 25 * du / len), (float)(c.Y - 25 * dv / len));
             g.DrawEllipse(pen, c.X - 28, c.Y - 28, 56, 56);
             g.DrawLine(pen, c, tip);
-            g.DrawString(len < 1e-9 ? "⊙N" : "N", font, brush, tip);
         }
     }
 

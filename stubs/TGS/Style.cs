@@ -366,7 +366,7 @@ namespace TGSControl3D
 
 namespace BELNEZAControl3D
 {
-    /// <summary>The view's colour bar and axis settings, and their drawing.</summary>
+    /// <summary>The view's colour bar and axis settings, and the colour bar's drawing.</summary>
     public partial class BELNEZAView3D
     {
         internal VisualControl3D Owner;
@@ -438,78 +438,11 @@ namespace BELNEZAControl3D
             AxisGridLineColor = color;
         }
 
-        /// <summary>The values marked along an axis of range [min, max]: the multiples of the step (at most 200).</summary>
-        public static List<double> MarkValues(double min, double max, int step)
-        {
-            List<double> values = new List<double>();
-            if (step <= 0 || (max - min) / step > 200)
-            {
-                return values;
-            }
-            for (double v = Math.Ceiling(min / step) * step; v <= max; v += step)
-            {
-                values.Add(v);
-            }
-            return values;
-        }
-
-        /// <summary>Marks (ticks, minor ticks and labels) along the three edges through the box's low corner, and the grid.</summary>
-        internal void DrawAxisMarks(Graphics g, Size size, double[] r, Pen pen, Brush brush)
-        {
-            using (Font font = new Font(AxisFontName, Math.Max(4f, AxisFontSize), AxisFontStyle))
-            using (Pen grid = new Pen(AxisGridLineColor, AxisGridLineWidth))
-            {
-                grid.DashStyle = AxisGridLineStyle == 1 ? DashStyle.Dash : AxisGridLineStyle == 2 ? DashStyle.Dot : DashStyle.Solid;
-                for (int axis = 0; axis < 3; axis++)
-                {
-                    List<double> marks = MarkValues(r[2 * axis], r[2 * axis + 1], AxisMarkStep[axis]);
-                    Func<double, double[]> at = v => Enumerable.Range(0, 3).Select(k => k == axis ? v : r[2 * k]).ToArray();
-                    foreach (double v in marks)
-                    {
-                        PointF s = Screen(at(v), size);
-                        g.DrawLine(pen, s.X, s.Y, s.X, s.Y + AxisTickLength);
-                        for (int m = 1; m < AxisTickCount; m++)
-                        {
-                            double minor = v + AxisMarkStep[axis] * m / (double)AxisTickCount;
-                            if (minor <= r[2 * axis + 1])
-                            {
-                                PointF t = Screen(at(minor), size);
-                                g.DrawLine(pen, t.X, t.Y, t.X, t.Y + AxisTickLength / 2);
-                            }
-                        }
-                        GraphicsState state = g.Save();
-                        g.TranslateTransform(s.X, s.Y + AxisTickLength + 1);
-                        if (AxisMarkVertical[axis])
-                        {
-                            g.RotateTransform(90);
-                        }
-                        g.DrawString(v.ToString("0"), font, brush, 0, 0);
-                        g.Restore(state);
-                        if (AxisGridVisible)
-                        {
-                            // Grid lines run from the mark across the two faces that hold this axis.
-                            foreach (int other in Enumerable.Range(0, 3).Where(k => k != axis))
-                            {
-                                double[] end = at(v);
-                                end[other] = r[2 * other + 1];
-                                g.DrawLine(grid, s, Screen(end, size));
-                            }
-                        }
-                    }
-                }
-            }
-        }
-
-        private PointF Screen(double[] p, Size size)
-        {
-            return ToScreen(p[0], p[1], p[2], size);
-        }
-
         /// <summary>
-        /// The colour bar at the right: the bar of the first shown object that is coloured by its bar (its name
-        /// as title, min and max as labels), else a plain rainbow; sized by the width and height fractions.
+        /// The colour bar at the right: the bar of the first shown object that is coloured by its bar, else a plain
+        /// rainbow; sized by the width and height fractions.
         /// </summary>
-        internal void DrawColorBar(Graphics g, Size size, IEnumerable<TGSControl3D.BaseObject3D> shown, Pen pen, Brush brush)
+        internal void DrawColorBar(Graphics g, Size size, IEnumerable<TGSControl3D.BaseObject3D> shown, Pen pen)
         {
             TGSControl3D.BaseObject3D owner = shown.FirstOrDefault(o => o.UseColorBar && o.ColorBar != null && o.ColorBar.Colors.Count > 0);
             int width = Math.Max(6, (int)(ColorBarWidth * size.Width)), height = Math.Max(20, (int)(ColorBarHeight * size.Height));
@@ -526,21 +459,6 @@ namespace BELNEZAControl3D
                 g.FillRectangle(gradient, bar);
             }
             g.DrawRectangle(pen, bar);
-            if (owner == null)
-            {
-                return;
-            }
-            using (Brush text = ColorBarTextColor.IsEmpty ? (Brush)brush.Clone() : new SolidBrush(ColorBarTextColor))
-            using (Font title = new Font(FontFamily.GenericSansSerif, Math.Max(4, ColorBarTitleFontSize), (ColorBarTitleBold ? FontStyle.Bold : 0) | (ColorBarTitleItalic ? FontStyle.Italic : 0)))
-            using (Font label = new Font(FontFamily.GenericSansSerif, Math.Max(4, ColorBarLabelFontSize), (ColorBarLabelBold ? FontStyle.Bold : 0) | (ColorBarLabelItalic ? FontStyle.Italic : 0)))
-            {
-                if (ColorBarTitleVisible)
-                {
-                    g.DrawString(owner.name ?? "", title, text, bar.X, bar.Y - title.Height - 2);
-                }
-                g.DrawString(owner.ColorBar.MaxValue.ToString("0.##"), label, text, bar.Right + 3, bar.Y);
-                g.DrawString(owner.ColorBar.MinValue.ToString("0.##"), label, text, bar.Right + 3, bar.Bottom - label.Height);
-            }
         }
     }
 }
