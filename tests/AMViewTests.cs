@@ -82,13 +82,6 @@ namespace GeologyVisual3D.Tests
             return dialog;
         }
 
-        private class Recorder : IListener
-        {
-            public readonly List<int> Keys = new List<int>();
-            public int[] GetEventIDs() { return new[] { (int)EventType.INTEROP_REMOVE3DELEMENTFROMCONTROLTREE }; }
-            public object Invoke(int key, object eArgs = null) { Keys.Add(key); return null; }
-        }
-
         [Fact]
         public void OpeningTheViewBuildsItsParamRibbonAndFollowsTheUnitColourTemplate()
         {
@@ -191,7 +184,8 @@ namespace GeologyVisual3D.Tests
             Assert.Empty(m_form._param.VisualCtrl.Objects);
             Assert.Equal(new[] { "litho", "slice" }, m_form._formInfo.BindTagList.CheckTagDataGuidList);
             Assert.Empty(m_form._formInfo.globalElemCheckLst[8]);
-            Assert.Equal(new[] { (int)EventType.INTEROP_REMOVE3DELEMENTFROMCONTROLTREE }, recorder.Keys);
+            // The base clear tells the tree, and the AM view tells it again once it has kept those checks.
+            Assert.Equal(new[] { (int)EventType.INTEROP_REMOVE3DELEMENTFROMCONTROLTREE, (int)EventType.INTEROP_REMOVE3DELEMENTFROMCONTROLTREE }, recorder.Keys);
         }
 
         [Fact]

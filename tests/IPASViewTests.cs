@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using TGS.ModuleInterface.EventCenter;
 using TGS.Utility.ObjectSerialize;
 using TGS3DBaseModule;
 using TGSControl3D;
@@ -183,13 +184,19 @@ namespace GeologyVisual3D.Tests
         }
 
         [Fact]
-        public void ClearViewRemovesEveryObjectAndElement()
+        public void ClearViewRemovesEveryObjectElementAndCheckAndTellsTheTree()
         {
             AddPoint(1, 2, 3);
             m_form._formInfo.Elements[1] = new System.Collections.Generic.List<TGS3DBaseModule.Element.TGS3DBaseElem> { new TGS3DBaseModule.Element.TGS3DBaseElem("w") };
+            m_form._formInfo.BindTagList.CheckTagDataGuidList.Add("w");
+            Recorder recorder = new Recorder();
+            EventHelper.Instance.AddListener(recorder);
             Ui.Item<BarButtonItem>(m_form, "清空视图").PerformClick();
+            EventHelper.Instance.RemoveListener(recorder.GetEventIDs(), recorder);
             Assert.Empty(m_form._param.VisualCtrl.Objects);
             Assert.Empty(m_form._formInfo.Elements);
+            Assert.Empty(m_form._formInfo.BindTagList.CheckTagDataGuidList);
+            Assert.Equal(new[] { (int)ModuleInteropData.EventType.INTEROP_REMOVE3DELEMENTFROMCONTROLTREE }, recorder.Keys);
         }
 
         [Fact]

@@ -99,4 +99,12 @@ namespace GeologyVisual3D.Tests
             typeof(System.Windows.Forms.Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
         }
     }
+
+    /// <summary>Records each time the view tells the host's tree that it removed its elements.</summary>
+    internal class Recorder : IListener
+    {
+        public readonly List<int> Keys = new List<int>();
+        public int[] GetEventIDs() { return new[] { (int)EventType.INTEROP_REMOVE3DELEMENTFROMCONTROLTREE }; }
+        public object Invoke(int key, object eArgs = null) { Keys.Add(key); return null; }
+    }
 }

@@ -468,12 +468,13 @@ namespace TGS3DBaseModule
             form.Refresh3DView(true);
         }
 
-        /// <summary>Removes every scene object and element of the view.</summary>
+        /// <summary>Removes every scene object and element of the view and its checks, and tells the host's tree.</summary>
         public virtual void ClearAll3DElement()
         {
             _param.VisualCtrl.RemoveAllObjects();
             _formInfo.Elements.Clear();
             _formInfo.BindTagList.CheckTagDataGuidList.Clear();
+            EventHelper.Instance.Invoke((int)EventType.INTEROP_REMOVE3DELEMENTFROMCONTROLTREE);
             Refresh3DView(true);
         }
 
