@@ -114,6 +114,12 @@ namespace GeologyVisual3D.Tests
             }
             Assert.Empty(m_form._param.VisualCtrl.Objects);
             Assert.Empty(m_form._formInfo.Elements);
+
+            // The global log shows its curve on each well that has it.
+            Check(E.GlobalCurve, PropertyType.PT_GlobalLog, "GR");
+            Assert.Equal(new[] { "W1-GR 19", "W2-GR 18", "W3-GR 17" }, m_form._param.VisualCtrl.Objects.OfType<Curve3D>().Select(c => c.propertyId + " " + c.Lines[0].Count).OrderBy(c => c));
+            Check(E.GlobalCurve, PropertyType.PT_GlobalLog, "GR", false);
+            Assert.Empty(m_form._param.VisualCtrl.Objects);
         }
 
         [Fact]

@@ -258,11 +258,22 @@ namespace TGS3DBaseModule.Element.ElementOper
         }
     }
 
+    /// <summary>A global log: checking it checks or unchecks that log's curve on each well that has it, through the well curve operator.</summary>
     public class TGS3DGlobalCurveOper : TGS3DBaseElemOper
     {
         public TGS3DGlobalCurveOper(TGSProject project, TGS3DBaseParam param) : base(project, param) { }
         public override PropertyType GetPropertyType() { return PropertyType.PT_GlobalLog; }
         public override int GetTypeId() { return (int)TGS3DBaseElem.TGSElement.GlobalCurve; }
+
+        public override TGS3DBaseElem RespondCheck(bool bCheck, DataProperty prop)
+        {
+            PropertyInfo info = GetPropertyInfo();
+            foreach (WellLogProperty log in info.GetPropertyList<WellLogProperty>(PropertyType.PT_WellLog).Where(l => info.GetGlobalLogProperty(l.LogName, l.VersionNo) == prop))
+            {
+                GetElemOper((int)TGS3DBaseElem.TGSElement.WellCurve).RespondCheck(bCheck, log);
+            }
+            return null;
+        }
     }
 
     /// <summary>The boreholes of every well under the wells node, drawn in the window's well style (a line or a pipe).</summary>
