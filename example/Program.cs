@@ -2,7 +2,7 @@
 // (AM3DPageViewForm, or IPAS3DViewForm when the second argument is "ipas"), registers it with the event centre,
 // and shows it beside the module's own data tree (ModDatSrc3DTree) filled with the project's data. Checking a node
 // raises the platform's tree-check event; when the view changes the window's checked guids (BindTagList) and says
-// so, the tree re-reads its checks.
+// so, the tree re-reads its checks. Closing the window saves the view's state.
 // Usage: GeologyVisual3D.Example.exe [projectFolder] [ipas]
 using System;
 using System.Collections.Generic;
@@ -16,6 +16,7 @@ using ModuleInteropData.EventInterop;
 using TGS.ModuleInterface.EventCenter;
 using TGS.ModuleInterface.PropertyManager;
 using TGS.ModuleInterface.Window;
+using TGS.Utility.ObjectSerialize;
 using TGS3DBaseModule;
 using TGSProjectManage;
 using E = TGS3DBaseModule.Element.TGS3DBaseElem.TGSElement;
@@ -31,12 +32,13 @@ namespace GeologyVisual3D.Example
             TGSProject project = new TGSProject(projectPath);
             Application.EnableVisualStyles();
             // The window state is kept in the user's temp folder, one file per project and view kind, so
-            // nothing is written into the project; the view saves it when it closes and restores it when it opens.
+            // nothing is written into the project; the host saves it when its window closes, and the view
+            // restores it when it opens.
             bool ipas = args.Length > 1 && args[1] == "ipas";
             string savePath = Path.Combine(Path.GetTempPath(), "GeologyVisual3D-" + (ipas ? "ipas-" : "am-") + project.getProjectPath().GetHashCode().ToString("x") + ".cfg");
             TGS3DViewForm view = ipas ? (TGS3DViewForm)new IPAS3DViewForm(project, savePath) : new AM3DPageViewForm(project, savePath);
             view.RegistListener(EventHelper.Instance);
-            Application.Run(new HostForm(project, view));
+            Application.Run(new HostForm(project, view, savePath));
         }
     }
 
@@ -79,7 +81,7 @@ namespace GeologyVisual3D.Example
         private readonly List<DS3DTreeItem> m_items = new List<DS3DTreeItem>();
         private readonly Dictionary<DS3DTreeItem, Tuple<DataProperty, int>> m_nodes = new Dictionary<DS3DTreeItem, Tuple<DataProperty, int>>();
 
-        public HostForm(TGSProject project, TGS3DViewForm view)
+        public HostForm(TGSProject project, TGS3DViewForm view, string savePath)
         {
             m_view = view;
             m_info = PropertyHelper.Instance.GetPropertyInfo(project.getProjectPath());
@@ -92,6 +94,7 @@ namespace GeologyVisual3D.Example
             m_tree.CheckStateChangedEvent += OnCheck;
             m_tree.FocusItemChangedEvent += ShowSettings;
             EventHelper.Instance.AddListener(this);
+            FormClosed += (s, e) => SerializeHelper.SaveConfigFile(savePath, view._formInfo);
 
             view.TopLevel = false;
             view.FormBorderStyle = FormBorderStyle.None;

@@ -224,6 +224,14 @@ namespace GeologyVisual3D.Tests
         }
 
         [Fact]
+        public void ClosingTheHostSavesTheWindowStateAndTheNextStartRestoresIt()
+        {
+            string project = Ui.NewProject().getProjectPath();
+            Ui.StartHost(host => Ui.Item<BarCheckItem>(Ui.All(host).OfType<AM3DPageViewForm>().Single(), "从东看").PerformClick(), project);
+            Ui.StartHost(host => Assert.Equal(2, Ui.All(host).OfType<AM3DPageViewForm>().Single()._formInfo.ViewDirect), project);
+        }
+
+        [Fact]
         public void FlattenSettingsDialogWritesTheChosenSurfacesAndTheViewComputesTheClip()
         {
             BarCheckItem flatten = Ui.Item<BarCheckItem>(m_form, "层面拉平");

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -89,6 +90,33 @@ namespace GeologyVisual3D.Tests
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Starts the example host with the README's arguments, runs the action on its window once it shows and
+        /// closes the window, as a user would; what the action throws is thrown here.
+        /// </summary>
+        public static void StartHost(Action<System.Windows.Forms.Form> action, params string[] args)
+        {
+            ExceptionDispatchInfo error = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Dispose();
+                System.Windows.Forms.Form host = Application.OpenForms.Cast<System.Windows.Forms.Form>().Last(f => f.GetType().Name == "HostForm");
+                try
+                {
+                    action(host);
+                }
+                catch (Exception ex)
+                {
+                    error = ExceptionDispatchInfo.Capture(ex);
+                }
+                host.Close();
+            };
+            timer.Start();
+            Assembly.Load("GeologyVisual3D.Example").EntryPoint.Invoke(null, new object[] { args });
+            error?.Throw();
         }
 
         /// <summary>Types text into the shown combo box of an editor and leaves it.</summary>
