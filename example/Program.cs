@@ -33,10 +33,12 @@ namespace GeologyVisual3D.Example
             Application.EnableVisualStyles();
             // The window state is kept in the user's temp folder, one file per project and view kind, so
             // nothing is written into the project; the host saves it when its window closes, and the view
-            // restores it when it opens.
+            // restores it when it opens. Without a saved state the view opens as a new window (empty save path),
+            // which gets the module's defaults.
             bool ipas = args.Length > 1 && args[1] == "ipas";
             string savePath = Path.Combine(Path.GetTempPath(), "GeologyVisual3D-" + (ipas ? "ipas-" : "am-") + project.getProjectPath().GetHashCode().ToString("x") + ".cfg");
-            TGS3DViewForm view = ipas ? (TGS3DViewForm)new IPAS3DViewForm(project, savePath) : new AM3DPageViewForm(project, savePath);
+            string openPath = File.Exists(savePath) ? savePath : "";
+            TGS3DViewForm view = ipas ? (TGS3DViewForm)new IPAS3DViewForm(project, openPath) : new AM3DPageViewForm(project, openPath);
             view.RegistListener(EventHelper.Instance);
             Application.Run(new HostForm(project, view, savePath));
         }
