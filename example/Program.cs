@@ -1,8 +1,8 @@
 // Stand-in for the host program's part, and no more: it opens a project folder, creates the module's 3D view form
 // (AM3DPageViewForm, or IPAS3DViewForm when the second argument is "ipas"), registers it with the event centre,
 // and shows it beside the module's own data tree (ModDatSrc3DTree) filled with the project's data. Checking a node
-// raises the platform's tree-check event; when the view changes the window's checked guids (BindTagList) and says
-// so, the tree re-reads its checks. Closing the window saves the view's state.
+// raises the platform's tree-check event, and the tree then re-reads its checks from the window's checked guids
+// (BindTagList), as it does when the view changes them and says so. Closing the window saves the view's state.
 // Usage: GeologyVisual3D.Example.exe [projectFolder] [ipas]
 using System;
 using System.Collections.Generic;
@@ -124,7 +124,11 @@ namespace GeologyVisual3D.Example
             }
         }
 
-        /// <summary>The window keeps the checked guids; the view hears of the change through the event centre.</summary>
+        /// <summary>
+        /// The window keeps the checked guids; the view hears of the change through the event centre. Once the tree
+        /// has passed on the whole check (a table row's children too), it shows the window's checks, which the view
+        /// may have changed.
+        /// </summary>
         private bool OnCheck(DS3DTreeItem item)
         {
             Tuple<DataProperty, int> node;
@@ -140,6 +144,7 @@ namespace GeologyVisual3D.Example
             }
             EventHelper.Instance.Invoke((int)EventType.INTEROP_CHECKTREENODE,
                 new CheckTreeNodeArgs { NodeTypeId = node.Item2, DataProperty = node.Item1, Checked = item.Visibility });
+            BeginInvoke((Action)ReadChecks);
             return true;
         }
 

@@ -164,6 +164,22 @@ namespace GeologyVisual3D.Tests
         }
 
         [Fact]
+        public void AfterACheckTheHostsTreeShowsTheChecksTheViewKept()
+        {
+            Ui.StartHost(host =>
+            {
+                TreeView view = Ui.All(host).OfType<TreeView>().Single();
+                Func<string, TreeNode> node = guid => Nodes(view.Nodes).Single(n => guid.Equals(((TreeListNode)n.Tag).GetValue("PropertyGuid")));
+                Assert.True(node("cfg-field-well").Checked);
+                // The folder's children are checked in turn: its last attribute replaces the first.
+                node("cfg-folder").Checked = true;
+                Application.DoEvents();
+                Assert.False(node("cfg-field-well").Checked);
+                Assert.True(node("cfg-field-top").Checked && node("cfg-Z1").Checked);
+            }, Ui.NewProject().getProjectPath());
+        }
+
+        [Fact]
         public void BoundItemsNestByParentAndRefreshShowsTheirChecks()
         {
             Assert.Equal(new object[] { m_wells.UID, m_surface.UID }, View.Nodes.Cast<TreeNode>().Select(n => ((TreeListNode)n.Tag).GetValue("UID")));
