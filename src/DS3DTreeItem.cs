@@ -195,11 +195,10 @@ namespace GeologyVisual3D
                 return false;
             }
 
-            // Each child removes itself only from sourceItemList and never from this.Children, so
-            // this foreach does not change the collection it is looping over. A child missing from
-            // the list returns false early, and its own descendants are then left in
-            // sourceItemList.
-            foreach (DS3DTreeItem child in Children)
+            // Each child also removes itself from this.Children, so the loop runs over a copy. A
+            // child missing from the list returns false early, and its own descendants are then
+            // left in sourceItemList.
+            foreach (DS3DTreeItem child in Children.ToArray())
             {
                 child.RemoveItem(sourceItemList);
             }
@@ -207,6 +206,7 @@ namespace GeologyVisual3D
             // The links are cut only after the recursion, because the loop above still needs
             // Children.
             Children.Clear();
+            Parent?.Children.Remove(this);
             Parent = null;
 
             sourceItemList.Remove(this);

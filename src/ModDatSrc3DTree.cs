@@ -254,7 +254,8 @@ namespace GeologyVisual3D
             {
                 return;
             }
-            var objDataID = e.Node.GetValue("UID");
+            // No node is focused once the focused one is gone.
+            var objDataID = e.Node?.GetValue("UID");
             if (objDataID == null)
             {
                 return;

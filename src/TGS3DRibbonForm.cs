@@ -264,6 +264,7 @@ namespace GeologyVisual3D
                 m_geoVisual3DForm.SaveImage(sPicPath);
               
             }
+            saveFileDlg.Dispose();
         }
         #endregion
 

@@ -122,8 +122,13 @@ namespace GeologyVisual3D.Tests
             Ui.Item<BarButtonItem>(m_form, "转到默认视角").PerformClick();
             Assert.Equal(5, View.ViewDirect);
 
-            Ui.Item<BarButtonItem>(m_form, "正交视图").PerformClick();
-            Assert.True(View.ParallelProjection);
+            // Restored as on, the orthogonal view goes off with one click, as its button does, and on with the next.
+            BarButtonItem orthogonal = Ui.Item<BarButtonItem>(m_form, "正交视图");
+            ((AM3DPageForm)m_form._ribbonForm).InitRibbonInfo(new TGS3DBaseModule.FormInfo { bOrthogonalViewFlag = true, ViewDirect = 5 });
+            orthogonal.PerformClick();
+            Assert.False(orthogonal.Down || View.ParallelProjection);
+            orthogonal.PerformClick();
+            Assert.True(orthogonal.Down && View.ParallelProjection);
             Ui.Editor(m_form, "0.1").EditValue = "10";
             Assert.Equal(10, View.ZScale);
             Assert.Equal(10, m_form._formInfo.zScale);

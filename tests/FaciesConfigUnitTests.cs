@@ -118,6 +118,11 @@ namespace GeologyVisual3D.Tests
             Assert.Equal(-1484.1, ZRange(body)[1], 1);
             Assert.Equal(ColorTranslator.FromHtml("#C8A165").ToArgb(), body.Color.ToArgb());
 
+            // Data from a property that is no config result leaves the shown body as it is.
+            TGS3DAMFaciesOper oper = (TGS3DAMFaciesOper)Param.ElemTypeOper(Facies);
+            oper.SetElemData(oper.GetModuleElem("facies-river-1"), Prop(PropertyType.PT_Surface, "surf-T1"));
+            Assert.Equal(2 * 7 + 9, body.Lines.Count);
+
             Check(Facies, PropertyType.AutomodelSingleRiver, "facies-river-1", false);
             Assert.Null(Obj<FaciesObject3D>("facies-river-1"));
         }

@@ -241,7 +241,12 @@ namespace GeologyVisual3D.Tests
             WellSlice3D slice = Create<WellSlice3D>((int)ElemType.ET3D_WellSlice, "slice-1", new[] { 1000.0, 1000, -1500 }, new[] { 1100.0, 1000, -1500 });
             DS3DTreeItem item = Item(null, "Section A", NodeType.WellSlice, slice, "slice-1");
 
+            // The frame line colour alone is a change to apply.
             WellSliceStyleParam style = Style<WellSliceStyleParam>("slice-1", StyleType.ST_WellSlice);
+            style.SetFrameLineColor(Color.Red.ToArgb());
+            Apply(style);
+            Assert.Equal(Color.Red.ToArgb(), slice.FrameLineColor.ToArgb());
+
             style.SetFrameLineWidth(3);
             style.SetFrameTransparence(25);
             style.SetSeismGuidList(new List<string> { "seis-1" });
@@ -415,6 +420,11 @@ namespace GeologyVisual3D.Tests
             m_template.RefreshAxisRange();
             Assert.Equal(new double[] { 800, 1600, 800, 1600, -1462, -1438 }, View.AxisRange);
 
+            // A stored tick count outside the dialog's 0 to 20 list is shown as text and kept.
+            AxisStyleParam axis = Style<AxisStyleParam>(m_form._formInfo.FormGuid, StyleType.ST_Axis);
+            axis.SetMainTickCount(25);
+            m_template.ModifyStyleParam(axis);
+
             // What the dialog lets a user change: label directions and the grid (the other editors are disabled).
             using (GeologyVisual3D.Form.AxisSettingForm form = new GeologyVisual3D.Form.AxisSettingForm(m_template, m_form._formInfo.FormGuid))
             {
@@ -426,6 +436,7 @@ namespace GeologyVisual3D.Tests
                 Field<SimpleButton>(form, "ApplySimpleButton").PerformClick();
                 Assert.True(form.Visible);
             }
+            Assert.Equal(25, ((AxisStyleParam)m_template.GetStyleParam(m_form._formInfo.FormGuid, StyleType.ST_Axis)).iMainTickCount);
             Assert.Equal(new[] { 200, 200, 200 }, View.AxisMarkStep);
             Assert.Equal(new[] { false, false, true }, View.AxisMarkVertical);
             Assert.Equal(new object[] { true, 3f, Color.Lime.ToArgb() }, new object[] { View.AxisGridVisible, View.AxisGridLineWidth, View.AxisGridLineColor.ToArgb() });
@@ -450,6 +461,18 @@ namespace GeologyVisual3D.Tests
             Assert.False(View.AxisGridVisible);
         }
 
+        [Serializable]
+        private class Foreign
+        {
+            public static bool Made;
+
+            [System.Runtime.Serialization.OnDeserialized]
+            private void Done(System.Runtime.Serialization.StreamingContext context)
+            {
+                Made = true;
+            }
+        }
+
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
@@ -463,6 +486,7 @@ namespace GeologyVisual3D.Tests
             info.checkedPropDict[PropertyType.TYPE_SURFACE] = new HashSet<string> { "surf-T1" };
             Item(Item(null, "W1", NodeType.Well, null, "W1"), "Deviation", NodeType.Track, null, "W1-track");
             m_template.ModifyStyleParam(Style<AxisStyleParam>("axis", StyleType.ST_Axis));
+            m_template.ModifyStyleParam(Style<SurfaceStyleParam>("surf-T1", StyleType.ST_Surface));
             info.SaveData(path);
 
             VisualOperFormInfo loaded = VisualOperFormInfo.LoadData(path);
@@ -471,9 +495,20 @@ namespace GeologyVisual3D.Tests
             Assert.Equal("W1", loaded.visualTemplate.m_dataSource[1].Parent.Name);
             Assert.IsType<AxisStyleParam>(loaded.visualTemplate.GetStyleParam("axis", StyleType.ST_Axis));
             Assert.NotNull(loaded.BindTagList);
+            // The loaded surface style rounds a contour range to the nearest steps, below zero too.
+            double min = -3, max = 97, interval = 0;
+            Assert.True(((SurfaceStyleParam)loaded.visualTemplate.GetStyleParam("surf-T1", StyleType.ST_Surface)).SetRangeInterval(ref min, ref max, ref interval));
+            Assert.Equal(new[] { -5.0, 95, 5 }, new[] { min, max, interval });
 
             File.WriteAllText(path, "not a form info");
             Assert.Null(VisualOperFormInfo.LoadData(path).visualTemplate);
+            // A file holding an object of a type from outside the module is not read back into one.
+            using (FileStream fs = File.Create(path))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, new Foreign());
+            }
+            Assert.Null(VisualOperFormInfo.LoadData(path).visualTemplate);
+            Assert.False(Foreign.Made);
             Assert.Null(VisualOperFormInfo.LoadData(path + ".missing").GetSurfaceGuid());
         }
     }

@@ -251,6 +251,9 @@ namespace GeologyVisual3D.Tests
 
                 Assert.Equal(new[] { m_wells, m_surface }, m_items);
                 Assert.Equal(new[] { m_wells, m_surface }, Nodes(View.Nodes).Select(n => m_items.Single(i => i.UID.Equals(((TreeListNode)n.Tag).GetValue("UID")))));
+                // The deleted well is no longer a child that checking its folder reports.
+                Node(m_wells).Checked = true;
+                Assert.Equal(new[] { m_wells }, m_reported);
             }
         }
 

@@ -352,6 +352,7 @@ namespace GeologyVisual3D.AMRibbonForm
                 string strFilePath = saveFileDialsg.FileName;
                 m_geoVisual3DForm.SaveImage(strFilePath);
             }
+            saveFileDialsg.Dispose();
         }
 
         /// <summary>
@@ -485,8 +486,8 @@ namespace GeologyVisual3D.AMRibbonForm
         /// </summary>
         public void InitRibbonInfo(FormInfo info)
         {
-            // Only the button's pressed state is restored here; m_bOrthogonalViewFlag is not set
-            // by this method.
+            // The flag follows the button, so the next click turns the restored state over.
+            m_bOrthogonalViewFlag = info.bOrthogonalViewFlag;
             orthogonalViewButton.Down = info.bOrthogonalViewFlag;//初始化正交按钮
 
             //设置视角选择

@@ -356,9 +356,8 @@ namespace GeologyVisual3D.Form
                 m_styleParam.SetMainTickLength(float.Parse(strDefaultValue));
             }
 
-            // Reads the item at SelectedIndex, not Text, so the tick count always comes from the 0
-            // to 20 list.
-            strDefaultValue = (string)mainTickSegComboBoxEdit.Properties.Items[mainTickSegComboBoxEdit.SelectedIndex];
+            // Reads Text, so a stored count outside the 0 to 20 list, shown as text, is kept.
+            strDefaultValue = mainTickSegComboBoxEdit.Text;
             m_styleParam.SetMainTickCount(int.Parse(strDefaultValue));
 
 

@@ -101,9 +101,8 @@ namespace GeologyVisual3D.Template
         /// <returns>成功返回true，失败返回false。</returns>
         public bool SetFrameLineColor(int value)
         {
-            // This setter does not set m_bModify, so changing only the frame line colour does not
-            // on its own make ApplyStyleParam run.
             iFrameLineColor = value;
+            m_bModify = true;
             return true;
         }
 

@@ -27,7 +27,7 @@ namespace GeologyVisual3D.Template
         /// 间隔候选值。
         /// </summary>
         [NonSerialized]
-        private float[] CONST_ARRAY = new float[] { 1.0f, 2.0f, 2.5f, 3.0f, 5.0f };
+        private static float[] CONST_ARRAY = new float[] { 1.0f, 2.0f, 2.5f, 3.0f, 5.0f };
 
         /// <summary>
         /// 计算与给定值最接近的步长整数倍。
@@ -48,9 +48,9 @@ namespace GeologyVisual3D.Template
             // The cast truncates toward zero, so a negative quotient rounds up; the negative
             // branch therefore compares against iMultiple - 1 instead of iMultiple + 1.
             int iMultiple = (int)(dValue / dStep);
-            // A value between -step and 0 gives iMultiple 0 and falls to the other branch, which
-            // yields 0 or step, never -step.
-            if (0 > iMultiple)
+            // A value between -step and 0 gives iMultiple 0, so the sign of the value picks the
+            // branch, which then yields -step or 0.
+            if (0 > dValue)
             {
                 // For example, with value -7 and step 5, iMultiple is -1 and the candidates are
                 // -10 and -5; -5 is nearer, so the result is -5.

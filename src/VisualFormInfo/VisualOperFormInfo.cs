@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using TGS.Controls.Tree;
 using TGS.DataInterface.DataModel.Entity;
@@ -128,12 +130,12 @@ namespace GeologyVisual3D.VisualFormInfo
             if (String.IsNullOrEmpty(formSavePath))
                 return;
 
-            FileStream fs = new FileStream(formSavePath, FileMode.Create);
-            BinaryFormatter bf = new BinaryFormatter();
+            using (FileStream fs = new FileStream(formSavePath, FileMode.Create))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
 
-            bf.Serialize(fs, this);
-
-            fs.Close();
+                bf.Serialize(fs, this);
+            }
         }
 
         /// <summary>
@@ -154,7 +156,7 @@ namespace GeologyVisual3D.VisualFormInfo
 
             try
             {
-                BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter { Binder = new FormInfoBinder() };
                 visualOperFormInfo = bf.Deserialize(fs) as VisualOperFormInfo;
                 visualOperFormInfo.BindTagList = new BindTagList();
             }
@@ -178,6 +180,40 @@ namespace GeologyVisual3D.VisualFormInfo
             if (checkedPropDict.TryGetValue(PropertyType.TYPE_SURFACE, out HashSet<string> result))
                 return result;
             return null;
+        }
+    }
+
+    /// <summary>
+    /// 窗体信息文件只还原本模块的类型、基础类型、枚举及其所用的泛型集合
+    /// </summary>
+    internal sealed class FormInfoBinder : SerializationBinder
+    {
+        private static readonly HashSet<Type> s_setCollectionType = new HashSet<Type>
+        {
+            typeof(List<>), typeof(Dictionary<,>), typeof(HashSet<>), typeof(KeyValuePair<,>)
+        };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsAllowed(type))
+            {
+                throw new SerializationException("3D窗体序列化文件含有不允许的类型-" + typeName);
+            }
+            return type;
+        }
+
+        private static bool IsAllowed(Type type)
+        {
+            if (type.IsArray)
+                return IsAllowed(type.GetElementType());
+            if (type.IsGenericType && !type.IsGenericTypeDefinition)
+                return IsAllowed(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsAllowed);
+
+            // 字典、集合序列化时带上的默认相等比较器
+            bool bComparer = type.Assembly == typeof(object).Assembly && type.Name.EndsWith("EqualityComparer`1");
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(Guid) || type == typeof(Color)
+                || bComparer || s_setCollectionType.Contains(type) || type.Assembly == typeof(FormInfoBinder).Assembly;
         }
     }
 }

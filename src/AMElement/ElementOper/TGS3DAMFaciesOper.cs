@@ -240,6 +240,10 @@ namespace GeologyVisual3D.AMElement.ElementOper
             {
                 configProp = prop as CfgModuleDataProperty;
             }
+            if (configProp == null)
+            {
+                return;
+            }
             // The depth type is applied after the data, so it acts on the newly loaded geometry.
             elem3D.SetData(new TGS.DataParameter(configProp.arrayData));
             elem3D.SetDepthType(0,_param.formInfo.DepthType);
