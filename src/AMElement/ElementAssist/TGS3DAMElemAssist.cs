@@ -50,7 +50,7 @@ namespace GeologyVisual3D.AMElement.ElementAssist
         /// </summary>
         public static TGS3DElemProperty ElemPropertyInstatance(int type)
         {
-            TGS3DElemProperty elem = null;
+            TGS3DElemProperty prop = null;
             switch (type)
             {
                 case (int)ElemType.ET3D_Well:
@@ -64,7 +64,7 @@ namespace GeologyVisual3D.AMElement.ElementAssist
                 case (int)ElemType.ET3D_WellSlice:
                 case (int)ElemType.ET3D_DepthPoint:
                 case (int)ElemType.ET3D_Fault:
-                    elem = TGS3DElemAssist.ElemPropertyInstatance(type);
+                    prop = TGS3DElemAssist.ElemPropertyInstatance(type);
                     break;
                 case (int)ElemType.ET3D_EndStageRiver:
                 case (int)ElemType.ET3D_SimpleSingleRiver:
@@ -77,18 +77,18 @@ namespace GeologyVisual3D.AMElement.ElementAssist
                 case (int)ElemType.ET3D_SideDiara:
                 case (int)ElemType.ET3D_SiltingLayer:
                 case (int)ElemType.ET3D_Facies:
-                    elem = new TGS3DAMRiverProperty();
+                    prop = new TGS3DAMRiverProperty();
                     break;
                 case (int)ElemType.ET3D_ConfigUnitFolder:
-                    elem = new TGS3DAMCfgUnitFolderProperty();
+                    prop = new TGS3DAMCfgUnitFolderProperty();
                     break;
                 case (int)ElemType.ET3D_PolygonSlice:
-                    elem = new TGS3DAMSliceProperty();
+                    prop = new TGS3DAMSliceProperty();
                     break;
                 default:
                     break;
             }
-            return elem;
+            return prop;
         }
 
         //判读属性是否为配置单元相关的属性

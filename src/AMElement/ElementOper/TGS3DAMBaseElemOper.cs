@@ -239,8 +239,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
 
             // The benchmark surface and Z value must be set before UpdateFlattenZOffset, which
             // computes the offset from them. The refresh then draws the shifted object.
-            string drillfileName =flattenParam.strBenchmarkSurfaceFilePath;
-            obj3D.SetFlattenLayerDataSource(drillfileName);
+            obj3D.SetFlattenLayerDataSource(flattenParam.strBenchmarkSurfaceFilePath);
             obj3D.SetFlattenZValue(flattenParam.dBenchmarkZValue);
 
             ///构型拉图之前件中心点进行平移之前的z值与标对象层位面的交点，返回拉平构型的偏移量，全局变量_flattenzOffset；

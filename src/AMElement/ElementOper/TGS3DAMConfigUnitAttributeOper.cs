@@ -74,17 +74,17 @@ namespace GeologyVisual3D.AMElement.ElementOper
                 return;
             List<string> bindTags = _param.formInfo.BindTagList.CheckTagDataGuidList;
 
-            foreach (string str in checkedGuids)
+            foreach (string guid in checkedGuids)
             {
-                DataFieldProperty prop = GetNodeProp(str) as DataFieldProperty;
+                DataFieldProperty prop = GetNodeProp(guid) as DataFieldProperty;
                 if (prop == null)
                     continue;
 
                 if (strFolderGuid != prop.FolderGuid)
                     continue;
 
-                checkedGuids.Remove(str);
-                bindTags.Remove(str);
+                checkedGuids.Remove(guid);
+                bindTags.Remove(guid);
                 // The loop returns at once after removing, because changing checkedGuids while
                 // still iterating it would throw.
                 return;
@@ -97,15 +97,15 @@ namespace GeologyVisual3D.AMElement.ElementOper
         /// </summary>
         public void InitDefaultCfgUnitAttr()
         {
-            PropertyInfo property = GetPropertyInfo();
-            List<ConfigUnitFolderProperty> listCfgFolder = property.GetPropertyList<ConfigUnitFolderProperty>(PropertyType.CfgUnitFolder);
+            PropertyInfo propertyInfo = GetPropertyInfo();
+            List<ConfigUnitFolderProperty> listCfgFolder = propertyInfo.GetPropertyList<ConfigUnitFolderProperty>(PropertyType.CfgUnitFolder);
             // Without any folder no attribute can qualify, so the method stops early.
             if (listCfgFolder == null || listCfgFolder.Count==0)
                 return;
             List<string> listFolderGuid = listCfgFolder.Select(d => { return d.Guid; }).ToList();
 
             PropertyType type = GetPropertyType();
-            List<DataFieldProperty> list = property.GetPropertyList<DataFieldProperty>(type);
+            List<DataFieldProperty> list = propertyInfo.GetPropertyList<DataFieldProperty>(type);
             if (list == null)
                 return;
             List<string> bindTags = _param.formInfo.BindTagList.CheckTagDataGuidList;

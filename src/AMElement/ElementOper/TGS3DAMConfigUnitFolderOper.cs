@@ -87,8 +87,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
 
         protected override BaseSettingControl CreateSettingCtrl(TGS3DElemProperty prop, string guid, bool bDefault, bool useOld)
         {
-            BaseSettingControl settingContrl = new AMCfgUnitFolderSettingControl(prop, guid, bDefault, _project, false);
-            return settingContrl;
+            return new AMCfgUnitFolderSettingControl(prop, guid, bDefault, _project, false);
         }
 
         /// <summary>
@@ -106,13 +105,13 @@ namespace GeologyVisual3D.AMElement.ElementOper
             List<WellFilterProperty> listProps = new List<WellFilterProperty>();
             foreach (string guid in checkPropGuids)
             {
-                WellFilterProperty pp = GetNodeProp(PropertyType.WellFilter, guid) as WellFilterProperty;
-                if (pp == null)
+                WellFilterProperty filterProp = GetNodeProp(PropertyType.WellFilter, guid) as WellFilterProperty;
+                if (filterProp == null)
                     continue;
-                if (strFolderGuid != pp.FolderGuid)
+                if (strFolderGuid != filterProp.FolderGuid)
                     continue;
 
-                listProps.Add(pp);
+                listProps.Add(filterProp);
             }
             return listProps;
         }

@@ -403,13 +403,13 @@ namespace GeologyVisual3D.AMElement.ElementOper
             }
 
             List<int> lineStartEndIndexList = new List<int>();
-            List<double> dataTop = new List<double>();
-            List<double> dataBottom = new List<double>();
-            List<double> dataIndex = new List<double>();
+            List<double> xList = new List<double>();
+            List<double> yList = new List<double>();
+            List<double> zList = new List<double>();
             (_param.DataProxy as AMDataProxy3D).GetConfigUnitDataTopBottomDepthIndex(
-                ref lineStartEndIndexList, ref dataTop, ref dataBottom, ref dataIndex,
+                ref lineStartEndIndexList, ref xList, ref yList, ref zList,
                 strWellCode, listCfgUnitSubNameProp, folderProperty.TableName, false);
-            elem3D.SetData(dataTop, dataBottom, dataIndex);
+            elem3D.SetData(xList, yList, zList);
             elem3D.SetLineStartEndIndexList(lineStartEndIndexList);
 
             return true;

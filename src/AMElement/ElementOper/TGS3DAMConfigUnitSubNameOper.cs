@@ -51,8 +51,8 @@ namespace GeologyVisual3D.AMElement.ElementOper
                 return null;
             }
 
-            int cunfolder = 172;
-            TGS3DAMConfigUnitFolderOper folderOper = _param.ElemTypeOper(cunfolder) as TGS3DAMConfigUnitFolderOper;
+            int elemType = 172;
+            TGS3DAMConfigUnitFolderOper folderOper = _param.ElemTypeOper(elemType) as TGS3DAMConfigUnitFolderOper;
             if (folderOper == null)
             {
                 return null;

@@ -79,7 +79,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
                     color = Color.FromArgb(calNewColor(styleProp.iTransparency, nodeProp.ColorArgb));
                     break;
 
-                case 11:; // config
+                case 11: // config
                     // Event 99 resolves the node guid to its config property, and the colour is
                     // looked up by that property's tag name.
                     TGS.ModuleInterface.PropertyManager.ArcMode.ConfigResults.CfgModuleDataProperty prop = EventHelper.Instance.Invoke(99, nodeProp.Guid) as TGS.ModuleInterface.PropertyManager.ArcMode.ConfigResults.CfgModuleDataProperty;

@@ -19,7 +19,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
     /// </summary>
     public class TGS3DAMMarkFolderOper : TGS3DMarkFolderOper
     {
-        #region N初始化
+        #region 初始化
         public TGS3DAMMarkFolderOper(TGSProject project, TGS3DAMBaseParam param)
             : base(project, param)
         {

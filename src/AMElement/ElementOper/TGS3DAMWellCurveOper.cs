@@ -51,7 +51,6 @@ namespace GeologyVisual3D.AMElement.ElementOper
         /// <returns></returns>
         public override TGS3DBaseModule.Element.TGS3DBaseElem RespondCheck(bool bCheck, DataProperty prop)
         {
-            TGS3DBaseModule.Element.TGS3DBaseElem elem = null;
             AMFormInfo formInfo = (AMFormInfo)_param.formInfo;
             // Checking is refused while flattening is on. Unchecking always passes through to the
             // base.
@@ -60,7 +59,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
                 UIFrame.EndProgress("");
                 DevExpress.XtraEditors.XtraMessageBox.Show("空间拉平下不显示该对象！", "提示");
                 formInfo.RemoveCheckGuid(prop.Guid);
-                return elem;
+                return null;
             }
 
             return base.RespondCheck(bCheck, prop);

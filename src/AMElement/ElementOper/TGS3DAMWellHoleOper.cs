@@ -47,17 +47,16 @@ namespace GeologyVisual3D.AMElement.ElementOper
         /// <returns></returns>
         public override TGS3DBaseModule.Element.TGS3DBaseElem RespondCheck(bool bCheck, DataProperty prop)
         {
-            TGS3DBaseModule.Element.TGS3DBaseElem elem = null;
             AMFormInfo formInfo = (AMFormInfo)_param.formInfo;
             if (bCheck && (formInfo.amRibbonMenuParam.bFlattenFlag))
             {
                 UIFrame.EndProgress("");
                 DevExpress.XtraEditors.XtraMessageBox.Show("空间拉平下不显示井对象！", "提示");
                 CheckFalieClearGuids(prop);
-                return elem;
+                return null;
             }
 
-            return base.RespondCheck(bCheck, prop); ;
+            return base.RespondCheck(bCheck, prop);
         }
 
         #region  检查

@@ -72,8 +72,7 @@ namespace GeologyVisual3D.AMElement.ElementOper
 
 
             List<string> checkedPropGuidLst = new List<string>() { prop.Guid};
-            TGS3DWellProperty propety = formInfo.globalWellProperty;
-            configUnitOper.RefreshRadius(propety, checkedPropGuidLst);
+            configUnitOper.RefreshRadius(formInfo.globalWellProperty, checkedPropGuidLst);
 
             return elem;
         }

@@ -86,16 +86,16 @@ namespace GeologyVisual3D.AMElement.ElementOper
                 return;
             }
 
-            Well3D wellBaseElem = GetMiddleWareElem(elemWell.uid) as Well3D;
-            if (wellBaseElem == null)
+            Well3D well3D = GetMiddleWareElem(elemWell.uid) as Well3D;
+            if (well3D == null)
             {
                 return;
             }
 
             // Marks the well for rebuild before the refresh, so the tracks, tops and other
             // children under it are regenerated and not just redrawn.
-            wellBaseElem.SetRebuild();
-            wellBaseElem.RefreshData(true);
+            well3D.SetRebuild();
+            well3D.RefreshData(true);
         }
 
         /// <summary>
@@ -128,14 +128,13 @@ namespace GeologyVisual3D.AMElement.ElementOper
         /// <returns></returns>
         public override TGS3DBaseElem RespondCheck(bool bCheck, DataProperty prop)
         {
-            TGS3DBaseElem elem = null;
             AMFormInfo info = _param.formInfo as AMFormInfo;
             if (bCheck && info.amRibbonMenuParam.bFlattenFlag)
             {
                 UIFrame.EndProgress("");
                 XtraMessageBox.Show("空间拉平下不显示井轨迹！", "提示");
                 info.RemoveCheckGuid(prop.Guid);
-                return elem;
+                return null;
             }
 
             return baseModuleElemOper.RespondCheck(bCheck, prop);
