@@ -171,15 +171,15 @@ namespace GeologyVisual3D.Template
             }
 
             // 获取曲线值范围
-            double dMax = 0;
+            double dMin = 0;
             // If the value range lookup fails, both bounds stay at 0 and the colour bar is filled
             // over the range 0 to 0.
-            double dMin = 0;
-            GetCurveValueRange(ref dMax, ref dMin, wellLogProperty.WellCode, wellLogProperty.TableName, wellLogProperty.LogName, project);
+            double dMax = 0;
+            GetCurveValueRange(ref dMin, ref dMax, wellLogProperty.WellCode, wellLogProperty.TableName, wellLogProperty.LogName, project);
 
 
             // 负责色标
-            TGS3DBaseModule.Proxy.ColorProxy3D.FillTagDataColorBarData(ref colorBarData, ref tagData, (float)dMax, (float)dMin);
+            TGS3DBaseModule.Proxy.ColorProxy3D.FillTagDataColorBarData(ref colorBarData, ref tagData, (float)dMin, (float)dMax);
 
             return colorBarData;
         }

@@ -53,13 +53,13 @@ namespace GeologyVisual3D.Template
             // 由于全局曲线的取值 最大值和最小值并不是按照正常情况排列的 需要分两种情况处理
             if (property.MinValue < property.MaxValue)
             {
-                dMinValue = (property as LogProperty).MinValue;
-                dMaxValue = (property as LogProperty).MaxValue;
+                dMinValue = property.MinValue;
+                dMaxValue = property.MaxValue;
             }
             else
             {
-                dMinValue = (property as LogProperty).MaxValue;
-                dMaxValue = (property as LogProperty).MinValue;
+                dMinValue = property.MaxValue;
+                dMaxValue = property.MinValue;
             }
 
             return true;

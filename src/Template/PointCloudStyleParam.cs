@@ -232,14 +232,14 @@ namespace GeologyVisual3D.Template
 
             // White is the starting value. A colour style not listed in the switch leaves the
             // cloud's colour and colour bar flag as they were.
-            Color dColor = Color.White;
+            Color pointColor = Color.White;
             // 点的风格
             switch (iPointColorStyle)
             {
                 case ColorStyle.CS_Color:
                     {
-                        dColor = Color.FromArgb(property.ColorArgb);
-                        pointCloud3D.SetColor(dColor);
+                        pointColor = Color.FromArgb(property.ColorArgb);
+                        pointCloud3D.SetColor(pointColor);
                         pointCloud3D.SetUseColorBarFlag(false, bForceFlag);
                         break;
                     }
@@ -252,15 +252,15 @@ namespace GeologyVisual3D.Template
                     }
                 case ColorStyle.CS_White:
                     {
-                        dColor = Color.White;
-                        pointCloud3D.SetColor(dColor);
+                        pointColor = Color.White;
+                        pointCloud3D.SetColor(pointColor);
                         pointCloud3D.SetUseColorBarFlag(false, bForceFlag);
                         break;
                     }
                 case ColorStyle.CS_Black:
                     {
-                        dColor = Color.Black;
-                        pointCloud3D.SetColor(dColor);
+                        pointColor = Color.Black;
+                        pointCloud3D.SetColor(pointColor);
                         pointCloud3D.SetUseColorBarFlag(false, bForceFlag);
                         break;
                     }

@@ -62,20 +62,20 @@ namespace GeologyVisual3D.Template
             // 填充地震数据
             if (listSeismGuid.Count != 0)
             {
-                string strPathDepthTypeName = "";
+                string strSeismPath = "";
                 int depthType = 0;
                 // Only the last seismic guid in the list is displayed.
                 string strSeismGuid = listSeismGuid.Last();
-                GetSeismPathDepthType(project, strSeismGuid, ref strPathDepthTypeName, ref depthType);
+                GetSeismPathDepthType(project, strSeismGuid, ref strSeismPath, ref depthType);
                 // The overlay is added in element slot 7. The else branch removes that same slot
                 // when no seismic data is selected.
-                wellSlice3D.AddElement(strSeismGuid, 7, depthType, strPathDepthTypeName);
+                wellSlice3D.AddElement(strSeismGuid, 7, depthType, strSeismPath);
                 // Color
                 if (GetPropertyInfo(project).GetProperty(PropertyType.Type_Seism, strSeismGuid) is SesmicProperty seismProperty)
                 {
-                    string elementName = "";
-                    float curveScale = 1.0f;
-                    ColorBarData colorBarData = TGS3DBaseModule.Proxy.ColorProxy3D.GetColorBarDataBySesmicProperty(ref curveScale, ref elementName, project, seismProperty);
+                    string szColorFileName = "";
+                    float fProportion = 1.0f;
+                    ColorBarData colorBarData = TGS3DBaseModule.Proxy.ColorProxy3D.GetColorBarDataBySesmicProperty(ref fProportion, ref szColorFileName, project, seismProperty);
                     // The colour bar is passed to the renderer as serialized protobuf bytes.
                     wellSlice3D.SetColorBarData(new TGS.DataParameter(colorBarData.ToByteArray()));
                 }

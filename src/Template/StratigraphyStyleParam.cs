@@ -69,7 +69,7 @@ namespace GeologyVisual3D.Template
             return true;
         }
         #endregion
-        #region MyRegion
+        #region Color List and Apply
         /// <summary>
         /// Adds one colour for each well-top point whose name equals the item's alias, across all
         /// listed wells. The list is cleared first, and wells with no point data are skipped.

@@ -5,11 +5,11 @@ namespace GeologyVisual3D.Template
 	/// </summary>
 	public enum BasicElemType
     {
-        /// <summary> 点*/
+        /// <summary> 点</summary>
         BET_Point,
-        /// <summary> 线*/
+        /// <summary> 线</summary>
         BET_Line,
-        /// <summary> 面*/
+        /// <summary> 面</summary>
         BET_Mesh
     };
     /// <summary>

@@ -35,9 +35,9 @@ namespace GeologyVisual3D.Template
     /// </summary>
     public struct StyleGuidType
     {
-        /// <summary> 组GUID*/
+        /// <summary> 组GUID</summary>
         public string strGuid;
-        /// <summary> 组类型*/
+        /// <summary> 组类型</summary>
         public int iType;
     };
 }

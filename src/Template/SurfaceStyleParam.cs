@@ -27,7 +27,7 @@ namespace GeologyVisual3D.Template
         /// 间隔候选值。
         /// </summary>
         [NonSerialized]
-        private static float[] CONST_ARRAY = new float[] { 1.0f, 2.0f, 2.5f, 3.0f, 5.0f };
+        private static float[] STEP_CANDIDATES = new float[] { 1.0f, 2.0f, 2.5f, 3.0f, 5.0f };
 
         /// <summary>
         /// 计算与给定值最接近的步长整数倍。
@@ -142,27 +142,27 @@ namespace GeologyVisual3D.Template
             double dUpperDiff = 0.0;
             // Mantissas above the largest candidate, 5, are rounded down to 5 rather than up to
             // 10, for example 8.0 gives a step of 5 times the power of ten.
-            if (dMantissa > CONST_ARRAY[STEP_SUM - 1])
+            if (dMantissa > STEP_CANDIDATES[STEP_SUM - 1])
             {
-                dStep = CONST_ARRAY[STEP_SUM - 1] * Math.Pow(10.0, lExponent);
+                dStep = STEP_CANDIDATES[STEP_SUM - 1] * Math.Pow(10.0, lExponent);
             }
-            else if (dMantissa >= CONST_ARRAY[0])
+            else if (dMantissa >= STEP_CANDIDATES[0])
             {
                 // Choose the nearer of the two candidates that bracket the mantissa, with ties
                 // going to the upper one; 2.2 gives 2 and 2.75 gives 3, while 4.0 lies between 3
                 // and 5 at equal distance and gives 5.
                 for (int i = 1; i < STEP_SUM; i++)
                 {
-                    if (dMantissa < CONST_ARRAY[i])
+                    if (dMantissa < STEP_CANDIDATES[i])
                     {
-                        double dLowerDiff = dMantissa - CONST_ARRAY[i - 1];
-                        dUpperDiff = CONST_ARRAY[i] - dMantissa;
+                        double dLowerDiff = dMantissa - STEP_CANDIDATES[i - 1];
+                        dUpperDiff = STEP_CANDIDATES[i] - dMantissa;
                         if (dLowerDiff < dUpperDiff)
                         {
-                            dStep = CONST_ARRAY[i - 1] * Math.Pow(10.0, lExponent);
+                            dStep = STEP_CANDIDATES[i - 1] * Math.Pow(10.0, lExponent);
                             break;
                         }
-                        dStep = CONST_ARRAY[i] * Math.Pow(10.0, lExponent);
+                        dStep = STEP_CANDIDATES[i] * Math.Pow(10.0, lExponent);
                         break;
                     }
                 }
@@ -171,7 +171,7 @@ namespace GeologyVisual3D.Template
             {
                 // This branch is reached only when the mantissa is below 1, which the scaling
                 // leaves only for a NaN step.
-                dStep = CONST_ARRAY[0] * Math.Pow(10.0, lExponent);
+                dStep = STEP_CANDIDATES[0] * Math.Pow(10.0, lExponent);
             }
 
             if (0.0 == dStep)

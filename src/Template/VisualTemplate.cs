@@ -405,10 +405,10 @@ namespace GeologyVisual3D.Template
                 case StyleType.ST_ColorBar:
                     {
                         ColorBarStyleParam NewStyleParam = styleParam as ColorBarStyleParam;
-                        // Always applies to colour bar 0 and always shows it.
+                        // Always applies to colour bar 0 and always sets its width and height.
                         int nColorBarIndex = 0;
-                        bool bShow = true;
-                        NewStyleParam.ApplyStyleParam(m_visualCtrl, nColorBarIndex, bShow, bForceFlag);
+                        bool bSetWidthHeight = true;
+                        NewStyleParam.ApplyStyleParam(m_visualCtrl, nColorBarIndex, bSetWidthHeight, bForceFlag);
                     }
                     break;
                 case StyleType.ST_Compass:
@@ -585,7 +585,7 @@ namespace GeologyVisual3D.Template
 
             // A curve style needs a global curve property and its settings; without either, no
             // curve is updated and false is returned.
-            Property.LogProperty oLogProperty = (styleParam as CurveStyleParam).GetGlobalCurvePropertyByCurvePropertyGuid(NewStyleParam.m_strGuid, m_project);
+            Property.LogProperty oLogProperty = NewStyleParam.GetGlobalCurvePropertyByCurvePropertyGuid(NewStyleParam.m_strGuid, m_project);
             if (null == oLogProperty)
                 return false;
 
@@ -724,15 +724,15 @@ namespace GeologyVisual3D.Template
             if (null == dataSource)
                 return;
 
-            foreach (var point in dataSource)
+            foreach (var item in dataSource)
             {
-                FaciesObject3D faciesObject = m_visualCtrl.get_Elements(point.EID) as FaciesObject3D;
+                FaciesObject3D faciesObject = m_visualCtrl.get_Elements(item.EID) as FaciesObject3D;
                 if (null == faciesObject)
                     continue;
 
                 DataModel.TGSCurveIndex tgsCurveIndex = new DataModel.TGSCurveIndex();
-                MakeTGSCurveIndex(point, ref tgsCurveIndex);
-                riverStyleParam.ApplyStyleParam(faciesObject, this, point, bForceFlag);
+                MakeTGSCurveIndex(item, ref tgsCurveIndex);
+                riverStyleParam.ApplyStyleParam(faciesObject, this, item, bForceFlag);
                 // Each river object is redrawn right after it is styled, since this method has no
                 // refresh of its own at the end.
                 faciesObject.RefreshData();

@@ -76,15 +76,15 @@ namespace GeologyVisual3D.Template
             if (listSeismGuid.Count != 0)
             {
                 string seismPath = "";
-                int iSeismPath = 0;
+                int iSeismDepthType = 0;
                 // Only the most recently added seismic guid is shown.
                 string sGuid = listSeismGuid.Last();
 
-                GetSeismPathDepthType(project, sGuid, ref seismPath, ref iSeismPath);
+                GetSeismPathDepthType(project, sGuid, ref seismPath, ref iSeismDepthType);
 
                 // The return value of GetSeismPathDepthType is ignored, so a failed lookup still
                 // adds the element with an empty path and depth type 0.
-                wellSlice3D.AddElement(sGuid, 7, iSeismPath, seismPath);
+                wellSlice3D.AddElement(sGuid, 7, iSeismDepthType, seismPath);
                 SetProperty(item, wellSlice3D, project, sGuid);
 
                 //隐藏层属模型

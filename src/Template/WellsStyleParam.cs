@@ -32,7 +32,7 @@ namespace GeologyVisual3D.Template
             //井名字体大小
             fWellNameFontSize = 100;
             //井名样式
-            iWellNameColorStyle = ColorStyle.FollowName; ;
+            iWellNameColorStyle = ColorStyle.FollowName;
             //井名显示位置
             iWellNamePos = 0;
             //模型纹理Guid
@@ -43,7 +43,7 @@ namespace GeologyVisual3D.Template
             //井的修饰物尺寸
             fWellSymbolSize = 5;
             //井的修饰物显示位置
-            iWellNamePos = 0;
+            iWellSymbolPos = 0;
             //井的修饰物纹理
             strSymbolSurfaceGuid = "";
 
