@@ -29,11 +29,11 @@ namespace GeologyVisual3D
             Init(savePath);
             _ribbonForm = new TGS3DRibbonForm(this);
             base.ribbon.Pages.AddRange(new RibbonPage[] { _ribbonForm.ribbonPage1 });
-            TGS3DRibbonForm f = _ribbonForm as TGS3DRibbonForm;
+            TGS3DRibbonForm ribbonForm = _ribbonForm as TGS3DRibbonForm;
             // Buttons 1, 2 and 3 mirror the color bar, axis and compass flags.
-            f.barButtonItem1.Down = m_stBasicElemShow.bColorBarShowFlag;
-            f.barButtonItem2.Down = m_stBasicElemShow.bAxisShowFlag;
-            f.barButtonItem3.Down = m_stBasicElemShow.bCompassShowFlag;
+            ribbonForm.barButtonItem1.Down = m_stBasicElemShow.bColorBarShowFlag;
+            ribbonForm.barButtonItem2.Down = m_stBasicElemShow.bAxisShowFlag;
+            ribbonForm.barButtonItem3.Down = m_stBasicElemShow.bCompassShowFlag;
         }
 
         public override bool OpenWindowSetDialog()

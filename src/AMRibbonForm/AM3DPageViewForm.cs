@@ -68,10 +68,10 @@ namespace GeologyVisual3D.AMRibbonForm
             // as it stands then.
             _ribbonForm = new AM3DPageForm(this);
             base.ribbon.Pages.AddRange(new RibbonPage[] { _ribbonForm.ribbonPage1 });
-            AM3DPageForm ribbonPage = _ribbonForm as AM3DPageForm;
-            ribbonPage.colorBarCheck.Down = m_stBasicElemShow.bColorBarShowFlag;
-            ribbonPage.axisShowCheck.Down = m_stBasicElemShow.bAxisShowFlag;
-            ribbonPage.compassCheck.Down = m_stBasicElemShow.bCompassShowFlag;
+            AM3DPageForm ribbonForm = _ribbonForm as AM3DPageForm;
+            ribbonForm.colorBarCheck.Down = m_stBasicElemShow.bColorBarShowFlag;
+            ribbonForm.axisShowCheck.Down = m_stBasicElemShow.bAxisShowFlag;
+            ribbonForm.compassCheck.Down = m_stBasicElemShow.bCompassShowFlag;
         }
 
         protected void BindTemplateEvent()
@@ -87,10 +87,9 @@ namespace GeologyVisual3D.AMRibbonForm
         /// </summary>
         protected void RefreshCfgTemplate(string templateName)
         {
-            var cldFormInfo = _formInfo as AMFormInfo;
             TGS3DBaseElemOper elemOper = null;
 
-            foreach (var pair in cldFormInfo.Elements)
+            foreach (var pair in _formInfo.Elements)
             {
                 elemOper = _param.ElemTypeOper(pair.Key);
                 if (null == elemOper)
@@ -98,8 +97,8 @@ namespace GeologyVisual3D.AMRibbonForm
                     continue;
                 }
 
-                var faceOper = elemOper as TGS3DAMFaciesOper;
-                if(null != faceOper)
+                var faciesOper = elemOper as TGS3DAMFaciesOper;
+                if(null != faciesOper)
                 {
                     foreach (var elem in pair.Value)
                     {
@@ -107,7 +106,7 @@ namespace GeologyVisual3D.AMRibbonForm
                         {
                             continue;
                         }
-                        faceOper.MiddleWareElemRebuild(elem);
+                        faciesOper.MiddleWareElemRebuild(elem);
                     }
                 }
 
@@ -145,9 +144,7 @@ namespace GeologyVisual3D.AMRibbonForm
 
         public override bool OpenWindowSetDialog()
         {
-            bool res = base.OpenWindowSetDialog();
-
-            if ( !res )
+            if ( !base.OpenWindowSetDialog() )
             {
                 return false;
             }

@@ -409,8 +409,7 @@ namespace GeologyVisual3D.AMRibbonForm
             {
                 return false;
             }
-            string benchmarkSurfPath = DataProxy3D.GetFileEntityPath<TGS.DataInterface.DataModel.Entity.SurfaceEntity>(_project, benchGuid);
-            flattenParam.strBenchmarkSurfaceFilePath = benchmarkSurfPath;
+            flattenParam.strBenchmarkSurfaceFilePath = DataProxy3D.GetFileEntityPath<TGS.DataInterface.DataModel.Entity.SurfaceEntity>(_project, benchGuid);
             //使用tmpTop作为基准面
             if(flattenParam.bUseTopFlatten)
             {
@@ -419,11 +418,11 @@ namespace GeologyVisual3D.AMRibbonForm
                 // minimum of 900 give a clip of 1200.5 to 899.5.
                 flattenParam.dBenchmarkZValue = benchmarkSurface.MaxValue;
                 flattenParam.dClipTop = flattenParam.dBenchmarkZValue + 0.5f;
-                SurfaceProperty benchmarkBotSurface = GetPropertyInfo().GetProperty(PropertyType.TGS_PROPERTY_SURFACE,
+                SurfaceProperty bottomSurface = GetPropertyInfo().GetProperty(PropertyType.TGS_PROPERTY_SURFACE,
                                                     flattenParam.strBottomSurfacePropertyGuid) as SurfaceProperty;
-                if(null != benchmarkBotSurface)
+                if(null != bottomSurface)
                 {
-                    flattenParam.dClipBot = benchmarkBotSurface.MinValue - 0.5f;
+                    flattenParam.dClipBot = bottomSurface.MinValue - 0.5f;
                 }
                 else
                 {
@@ -441,11 +440,11 @@ namespace GeologyVisual3D.AMRibbonForm
                 // clip is 0.5 below it, and the top clip is 0.5 above the top surface maximum.
                 flattenParam.dBenchmarkZValue = benchmarkSurface.MinValue;
                 flattenParam.dClipBot = flattenParam.dBenchmarkZValue - 0.5f;
-                SurfaceProperty benchmarkTopSurface = GetPropertyInfo().GetProperty(PropertyType.TGS_PROPERTY_SURFACE,
+                SurfaceProperty topSurface = GetPropertyInfo().GetProperty(PropertyType.TGS_PROPERTY_SURFACE,
                                                     flattenParam.strTopSurfacePropertyGuid) as SurfaceProperty;
-                if(null != benchmarkTopSurface)
+                if(null != topSurface)
                 {
-                    flattenParam.dClipTop = benchmarkTopSurface.MaxValue + 0.5f;
+                    flattenParam.dClipTop = topSurface.MaxValue + 0.5f;
                 }
                 else
                 {
@@ -546,8 +545,7 @@ namespace GeologyVisual3D.AMRibbonForm
             // RemoveDeletePropFromSlice.
             foreach (var prop in propList)
             {
-                string guid = prop.Guid;
-                elemOper.RespondDelete(guid);
+                elemOper.RespondDelete(prop.Guid);
                 base.RemoveDeletePropFromSlice(prop.Guid);
             }
         }
@@ -778,10 +776,10 @@ namespace GeologyVisual3D.AMRibbonForm
                     {
                         // Index-line config units are handled by the color config unit operator. A
                         // missing operator skips the update.
-                        var operWellTop = _param.ElemTypeOper((int)ModuleInteropData.ElementTypeID.AM_COLORCONFIGUNIT) as TGS3DAMConfigUnitOper;
-                        if (operWellTop != null)
+                        var operConfigUnit = _param.ElemTypeOper((int)ModuleInteropData.ElementTypeID.AM_COLORCONFIGUNIT) as TGS3DAMConfigUnitOper;
+                        if (operConfigUnit != null)
                         {
-                            operWellTop.RespondConfigUnitWellCheck(eArgs.Check, eArgs.DataGuid, eArgs.WellCodeAndGuid);
+                            operConfigUnit.RespondConfigUnitWellCheck(eArgs.Check, eArgs.DataGuid, eArgs.WellCodeAndGuid);
                         }
                         break;
                     }
