@@ -257,9 +257,8 @@ namespace GeologyVisual3D
 
             foreach (DS3DTreeItem item in sourceList)
             {
-                // A node whose Alias is null throws here, even when its DataType does not match,
-                // because DataType is compared first only in the sense that a type mismatch skips
-                // this call.
+                // A node whose Alias is null throws here once its DataType matches; a type mismatch
+                // skips the Equals call.
                 if (item.DataType == nodeType && item.Alias.Equals(Alias))
                 {
                     return item;

@@ -18,7 +18,7 @@ namespace GeologyVisual3D.AMProxy
         /// </summary>
         public Color GetColor(int style, TGSCurveIndex index)
         {
-            Color cc = Color.White;
+            Color color = Color.White;
 
             switch (style)
             {
@@ -27,11 +27,11 @@ namespace GeologyVisual3D.AMProxy
                 case 2:
                 case 4:
                 case 5:
-                    cc = base.GetColor((ColorStyle)style, index);
+                    color = base.GetColor((ColorStyle)style, index);
                     break;
             }
 
-            return cc;
+            return color;
         }
     }
 }

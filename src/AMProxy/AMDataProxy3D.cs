@@ -61,13 +61,13 @@ namespace GeologyVisual3D.AMProxy
                 return null;
             }
 
-            IRangeList curveList = m_project.getWellDataRange(strWellCode, strTableName);
-            if (curveList == null)
+            IRangeList rangeList = m_project.getWellDataRange(strWellCode, strTableName);
+            if (rangeList == null)
             {
                 return null;
             }
 
-            return curveList.getAllRange(SortOrder.ASC);
+            return rangeList.getAllRange(SortOrder.ASC);
         }
 
         // 获取某井满足给定配置单元名称范围（不考虑岩相）的层段范围内（顶,底交汇成序列）的深度数据列表
@@ -183,7 +183,7 @@ namespace GeologyVisual3D.AMProxy
             int lenMd = listMd.Count;
             // Running offset into the XYZ lists. It counts from 0 even if the lists already held
             // points, so the indices are only right when the caller passes empty lists.
-            int ii = 0;
+            int pointOffset = 0;
             for (int k = 0; k < lenMd; k = k + 2)
             {
                 double mdTop = listMd[k + 0];
@@ -192,23 +192,23 @@ namespace GeologyVisual3D.AMProxy
                 TGS.BaseData.WellDataDeviation wellDeviation = wellDataLoader.GetWellDeviationByMdRange(strWellCode, mdTop, mdBottom, false);
                 // Z comes from the third data array, not from a Zs field, so X/Y and Z rely on the
                 // same point order.
-                TGS.BasePB.FloatArray ft = wellDeviation.Datas[2];
+                TGS.BasePB.FloatArray zArray = wellDeviation.Datas[2];
                 // The count comes from the Z array, so Xs and Ys must hold at least this many
                 // entries.
-                int lenDepth = ft.Values.Count;
+                int lenDepth = zArray.Values.Count;
 
                 for (int i = 0; i < lenDepth; i++)
                 {
                     xList.Add(wellDeviation.Xs[i]);
                     yList.Add(wellDeviation.Ys[i]);
-                    zList.Add(ft.Values[i]);
+                    zList.Add(zArray.Values[i]);
                 }
 
-                listMdIndex.Add(ii);
-                ii += lenDepth;
-                // If a span returns no points, this adds ii - 1, which is the previous span's end,
-                // or -1 for the first span.
-                listMdIndex.Add(ii - 1);
+                listMdIndex.Add(pointOffset);
+                pointOffset += lenDepth;
+                // If a span returns no points, this adds pointOffset - 1, which is the previous
+                // span's end, or -1 for the first span.
+                listMdIndex.Add(pointOffset - 1);
             }
 
             return true;

@@ -56,9 +56,9 @@ namespace GeologyVisual3D.Control
         protected virtual void InitCbx_boderColor(DevEx.ComboBoxEdit cbx_boderColor)
         {
             cbx_boderColor.Properties.Items.Clear();
-            foreach (var m in TGS3DControlParam.s_sliceColorStyle)
+            foreach (var style in TGS3DControlParam.s_sliceColorStyle)
             {
-                cbx_boderColor.Properties.Items.Add(TGS3DControlParam.s_mapColorStyleToName[m]);
+                cbx_boderColor.Properties.Items.Add(TGS3DControlParam.s_mapColorStyleToName[style]);
             }
         }
 

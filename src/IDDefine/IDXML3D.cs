@@ -8,7 +8,7 @@ namespace GeologyVisual3D.IDDefine
     /// </summary>
     public enum TGSGeology3D : int
     {
-        /// <summary> 油气默认3D标识*/
+        /// <summary> 油气默认3D标识</summary>
         Visual3D = 1
     }
 }
