@@ -38,7 +38,7 @@ namespace GeologyVisual3D.Example
             bool ipas = args.Length > 1 && args[1] == "ipas";
             string savePath = Path.Combine(Path.GetTempPath(), "GeologyVisual3D-" + (ipas ? "ipas-" : "am-") + project.getProjectPath().GetHashCode().ToString("x") + ".cfg");
             string openPath = File.Exists(savePath) ? savePath : "";
-            TGS3DViewForm view = ipas ? (TGS3DViewForm)new IPAS3DViewForm(project, openPath) : new AM3DPageViewForm(project, openPath);
+            TGS3DViewForm view = ipas ? new IPAS3DViewForm(project, openPath) : new AM3DPageViewForm(project, openPath);
             view.RegistListener(EventHelper.Instance);
             Application.Run(new HostForm(project, view, savePath));
         }

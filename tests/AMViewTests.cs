@@ -231,14 +231,14 @@ namespace GeologyVisual3D.Tests
         [Fact]
         public void ANewProjectOpensWithTheNewWindowDefaultsAndClosingTheHostSavesWhatTheNextStartRestores()
         {
-            string project = Ui.NewProject().getProjectPath();
+            string projectPath = Ui.NewProject().getProjectPath();
             Ui.StartHost(host =>
             {
                 AM3DPageViewForm form = Ui.All(host).OfType<AM3DPageViewForm>().Single();
                 Assert.Contains("cfg-field-well", form._formInfo.BindTagList.CheckTagDataGuidList);
                 Ui.Item<BarCheckItem>(form, "从东看").PerformClick();
-            }, project);
-            Ui.StartHost(host => Assert.Equal(2, Ui.All(host).OfType<AM3DPageViewForm>().Single()._formInfo.ViewDirect), project);
+            }, projectPath);
+            Ui.StartHost(host => Assert.Equal(2, Ui.All(host).OfType<AM3DPageViewForm>().Single()._formInfo.ViewDirect), projectPath);
         }
 
         [Fact]

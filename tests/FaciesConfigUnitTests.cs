@@ -377,7 +377,7 @@ namespace GeologyVisual3D.Tests
             Assert.Equal(Color.White.ToArgb(), colors.GetColor(11, index).ToArgb());
         }
 
-        // ---- slips ----
+        // ---- edge cases ----
 
         [Fact]
         public void RefreshingAFolderWhoseUnitsWereNeverCheckedDoesNotThrow()

@@ -94,18 +94,18 @@ namespace GeologyVisual3D.Tests
                 form.RegistListener(EventHelper.Instance);
                 HostSends(m_tree, form);
                 form._param.VisualCtrl.Size = new Size(400, 300);
-                int well = ColorTranslator.FromHtml("#E63946").ToArgb(), surface = ColorTranslator.FromHtml("#D62828").ToArgb();
+                int wellArgb = ColorTranslator.FromHtml("#E63946").ToArgb(), surfaceArgb = ColorTranslator.FromHtml("#D62828").ToArgb();
 
                 Node(m_well).Checked = true;
                 Node(m_surface).Checked = true;
                 Ui.Item<BarButtonItem>(form, "显示所有").PerformClick();
-                Assert.True(Pixels(form, well) > 0);
-                Assert.True(Pixels(form, surface) > 0);
+                Assert.True(Pixels(form, wellArgb) > 0);
+                Assert.True(Pixels(form, surfaceArgb) > 0);
                 Assert.Equal(new[] { "W1", "surf-T1" }, form._formInfo.BindTagList.CheckTagDataGuidList);
 
                 Node(m_well).Checked = false;
                 Node(m_surface).Checked = false;
-                Assert.Equal(0, Pixels(form, well) + Pixels(form, surface));
+                Assert.Equal(0, Pixels(form, wellArgb) + Pixels(form, surfaceArgb));
                 Assert.Empty(form._param.VisualCtrl.Objects);
             }
         }

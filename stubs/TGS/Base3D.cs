@@ -219,7 +219,7 @@ namespace TGS3DBaseModule
             base.Dispose(disposing);
         }
 
-        /// <summary>Restyles the objects that use the discrete colour template tmlName.</summary>
+        /// <summary>Refreshes every scene object, as any may use the discrete colour template tmlName, and redraws the view.</summary>
         protected virtual void RefreshDisperseColorTag(string tmlName)
         {
             foreach (TGSControl3D.BaseObject3D obj in _param.VisualCtrl.Objects)

@@ -188,9 +188,9 @@ namespace TGSControl3D
                         if (i < NameList.Count && !string.IsNullOrEmpty(NameList[i]))
                         {
                             PointF mid = pts[pts.Length / 2];
-                            using (Brush text = new SolidBrush(Color.FromArgb(255, color)))
+                            using (Brush textBrush = new SolidBrush(Color.FromArgb(255, color)))
                             {
-                                g.DrawString(NameList[i], font, text, mid.X + width / 2 + 4, mid.Y - fontSize);
+                                g.DrawString(NameList[i], font, textBrush, mid.X + width / 2 + 4, mid.Y - fontSize);
                             }
                         }
                     }

@@ -62,8 +62,8 @@ namespace TGSControl3D
         }
 
         /// <summary>
-        /// Moves the object from its kept z values by zValue minus the benchmark surface's z under the
-        /// object's centre; without a benchmark surface it stays where it was.
+        /// Moves the object from its kept z values by the flatten Z value minus the benchmark surface's z
+        /// under the object's centre; without a benchmark surface it stays where it was.
         /// </summary>
         public void UpdateFlattenZOffset()
         {

@@ -228,7 +228,7 @@ namespace TGSControl3D
         public void SetDispTick(bool show) { DispTick = NameVisible = show; }
         public void SetShowMarkCount(int count, bool bForceFlag = false) { ShowMarkCount = count; }
 
-        /// <summary>The symbol colours; the points are painted in the first.</summary>
+        /// <summary>The symbol colours; the first is the object's colour, which paints a point that has none in ColorList.</summary>
         public void SetSymbolColorList(List<int> colors)
         {
             SymbolColorList = colors == null ? new List<int>() : new List<int>(colors);
@@ -393,7 +393,7 @@ namespace BELNEZAControl3D
         /// <summary>Fits the axis box to the objects of the control the view belongs to.</summary>
         public void AutoSetAxisRange() { AutoSetAxisRange(Owner == null ? Enumerable.Empty<TGSControl3D.BaseObject3D>() : Owner.Objects); }
 
-        // The colour bar setters take the bar's index; the view has one bar.
+        // The colour bar setters take a set mode, which is not used; the view has one bar.
         public void SetColorBarTitleVisibility(bool visible, int mode) { ColorBarTitleVisible = visible; }
         public void SetColorBarTitleFontSize(int size, int mode) { ColorBarTitleFontSize = size; }
         public void SetColorBarTitleFontBold(int bold, int mode) { ColorBarTitleBold = bold != 0; }
@@ -444,11 +444,11 @@ namespace BELNEZAControl3D
         /// </summary>
         internal void DrawColorBar(Graphics g, Size size, IEnumerable<TGSControl3D.BaseObject3D> shown, Pen pen)
         {
-            TGSControl3D.BaseObject3D owner = shown.FirstOrDefault(o => o.UseColorBar && o.ColorBar != null && o.ColorBar.Colors.Count > 0);
+            TGSControl3D.BaseObject3D barObject = shown.FirstOrDefault(o => o.UseColorBar && o.ColorBar != null && o.ColorBar.Colors.Count > 0);
             int width = Math.Max(6, (int)(ColorBarWidth * size.Width)), height = Math.Max(20, (int)(ColorBarHeight * size.Height));
             Rectangle bar = new Rectangle(size.Width - width - 50, size.Height / 4, width, height);
-            List<Color> colors = owner == null ? new List<Color> { Color.Red, Color.Yellow, Color.Lime, Color.Cyan, Color.Blue }
-                : owner.ColorBar.Colors.Reverse().Select(c => Color.FromArgb(c)).ToList();
+            List<Color> colors = barObject == null ? new List<Color> { Color.Red, Color.Yellow, Color.Lime, Color.Cyan, Color.Blue }
+                : barObject.ColorBar.Colors.Reverse().Select(c => Color.FromArgb(c)).ToList();
             if (colors.Count == 1)
             {
                 colors.Add(colors[0]);
